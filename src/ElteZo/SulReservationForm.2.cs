@@ -442,7 +442,7 @@ public partial class SulReservationForm : System.Windows.Forms.Form
                 form.ShowDialog(this);
                 if (form.DialogResult == DialogResult.OK)
                 {				
-                    SPMS2CRS.SdContactP info = form.Contact;
+                    SPMS2CRS.SdlContact info = form.Contact;
                     textBoxContactPerson.Text = info.FirstName + " " + info.LastName;
                     textBoxTelephoneNR.Text = info.TellWork;
                     AssignValues();

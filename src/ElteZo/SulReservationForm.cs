@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SPMS2CRS;
+using SdlDefault;
 
 
 
@@ -453,7 +454,7 @@ namespace ElteZo
             SdlDefault.AppConfig.ComboBoxItem item = new SdlDefault.AppConfig.ComboBoxItem();
             this.comboBoxNationality.BeginUpdate();
             this.comboBoxNationality.Items.Clear();
-            foreach( SdlCountry Country in SPMS2CRS.SdlCache.Countries )
+            foreach( SdlCountry Country in SdlCache.Countries )
             {
                 item = new SdlDefault.AppConfig.ComboBoxItem();
                 item.ID = Country.ID;

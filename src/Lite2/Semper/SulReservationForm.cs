@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 
 using SPMS2CRS;
+using SdlDefault;
 
 namespace ElteZo
 {

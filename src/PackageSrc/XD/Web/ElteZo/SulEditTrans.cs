@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.IO;
 using SPMS2CRS;
+using SdlDefault;
 using System.Collections.Generic;
 using ElteZo;
 

@@ -36,6 +36,8 @@ namespace SPMS2CRS
         public int CCardExpMonth { get; set; } = 1;
         public int CCardExpYear { get; set; } = DateTime.Today.Year;
         public bool IsBlackListed { get; set; }
+        /// <summary>The account whose contact person this is; -1 for a guest.</summary>
+        public int AccountID { get; set; } = -1;
 
         public string getDisplayName()
         {

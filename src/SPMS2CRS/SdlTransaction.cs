@@ -21,7 +21,7 @@ namespace SPMS2CRS
 
         public int TransactionID = -1, Row_ReservationID = -1, ChannelID = -1, VenueID = -1, UserID = -1;
         public int ProductID = -1, PaymentTypeID = -1, ExpenseTypeID = -1, InvoiceID = -1;
-        public DateTime DateEffective = DateTime.Today, BankDate = DateTime.Today;
+        public DateTime DateEffective = DateTime.Today, BankDate = DateTime.Today, DateCreated = DateTime.Now;
         public string Comments = "";
         public short Quantity = 1;
         public decimal UnitPrice, Amount, Tax, LevyTotal, LevyTaxes, Levy1Total, Levy2Total, Levy1Taxes, Levy2Taxes;

@@ -39,6 +39,11 @@ namespace Lite2Web
         public List<SdContactText2> ContactTexts2 = new List<SdContactText2>();
         public List<SdReservationText> ReservationTexts = new List<SdReservationText>();
         public List<ReservationLock> Locks = new List<ReservationLock>();
+        public List<SdlReservation> Reservations = new List<SdlReservation>();
+        public List<SdlContact> Contacts = new List<SdlContact>();
+        public List<SdlAccount> Accounts = new List<SdlAccount>();
+        public List<SdlTransaction> Transactions = new List<SdlTransaction>();
+        public List<SdlInvoice> Invoices = new List<SdlInvoice>();
 
         [NonSerialized]
         private string mFile;

@@ -21,7 +21,7 @@ namespace Lite2Web
     }
 
     [Serializable]
-    public class Store
+    public partial class Store
     {
         public List<SdlChannel> Channels = new List<SdlChannel>();
         public List<SdlVenue> Venues = new List<SdlVenue>();

@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Drawing.Drawing2D;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -218,7 +219,7 @@ namespace ElteZo
             string lFilter = "*.doc";
             DirectoryInfo di = new DirectoryInfo(AppConfig.LocalFolder + "\\Reports\\Custom\\");
             if (this.mGroupDocs) lFilter = "Group*.doc";
-            foreach (FileInfo fi in di.GetFiles(lFilter))
+            foreach (FileInfo fi in di.GetFiles(lFilter).OrderBy(f => f.Name, StringComparer.OrdinalIgnoreCase))
             {
                 lFilename = fi.Name;
                 lReportName = lFilename.Substring(0, lFilename.Length - 4);
@@ -418,6 +419,21 @@ namespace ElteZo
 
             Cursor = Cursors.Default;
 
+        }
+
+        // merge the reservation into a copy of the template and show it in Word
+        private void doWordAppMerge(bool pVisible)
+        {
+            if (this.mWordApp == null)
+            {
+                this.mWordApp = new ApplicationClass();
+                this.mWordApp.ApplicationEvents4_Event_Quit += new ApplicationEvents4_QuitEventHandler(this.applicationEvents_Event_Quit);
+            }
+            this.Open();
+            this.createArray();
+            this.doBookMarks();
+            this.FindAndReplace();
+            this.mWordApp.Visible = pVisible;
         }
         private void setGlobals()
         {

@@ -28,8 +28,6 @@ namespace Microsoft.Office.Interop.Word
 
     public class ApplicationClass
     {
-        private bool mVisible;
-
         public ApplicationClass()
         {
             Documents = new Documents(this);
@@ -46,12 +44,7 @@ namespace Microsoft.Office.Interop.Word
 
         public bool Visible
         {
-            get { return mVisible; }
-            set
-            {
-                mVisible = value;
-                if (value) Documents.SaveAll();
-            }
+            set { if (value) Documents.SaveAll(); }
         }
 
         public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)

@@ -13,7 +13,7 @@ namespace ElteZo {
     using System.Windows.Forms;
     using SdlDefault;
     using SPMS2CRS;
-    using SuCRSReports;
+    using SuCRSReport;
 
     public class SulCalndrControl : UserControl {
         private byte[] data;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using SdlDefault;
 using SPMS2CRS;
-using SuCRSReports;
+using SuCRSReport;
 
 namespace ElteZo {
 public partial class SulReservationForm : System.Windows.Forms.Form

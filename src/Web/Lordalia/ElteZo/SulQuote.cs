@@ -10,7 +10,7 @@ using System.Drawing;
 using System.Collections;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
-using SuCRSReports;
+using SuCRSReport;
 
 namespace ElteZo
 {

@@ -1553,7 +1553,7 @@ namespace ElteZo {
                 }
             }
             mProducts.Add(pProdID);
-            mMonthRates.addProduct(pProdID, AppConfig.ActiveVenue.VenueID, mRateName.RateNameID, rateType);
+            mMonthRates.addProduct(pProdID, rateType, AppConfig.ActiveVenue.VenueID, mRateName.RateNameID);
         }
 
         public void UpdateSelectedRateVals(List<int> pUnselectedProductIDs) {

@@ -426,7 +426,7 @@ namespace ElteZo
                                 if (SdlCache.DefaultRateNameID != vRateNameID)
                                 {
                                     ActivateButton.Enabled = DeActivateButton.Enabled
-                                        = RateListView.SelectedItems.Count == 1;
+                                        = ReserDefaultRateButton.Enabled = RateListView.SelectedItems.Count == 1;
                                 }
                             }
                         }

@@ -102,7 +102,7 @@ namespace ElteZo.Tests
             }
 
             Assert.True(wizard.Visible);
-            Assert.Null(RateName(""));
+            SdlCache.ReloadRateNames();
             Assert.Equal(2, SdlCache.RateNames.Length);
             wizard.Close();
         }

@@ -1,0 +1,46 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ElteZo.Tests
+{
+    public class AllocationTests
+    {
+        private static T C<T>(Control pParent, string pName) where T : Control
+        {
+            return RoomTests.C<T>(pParent, pName);
+        }
+
+        [Fact]
+        public void AllocationByWeeksSkipsOverlapsAndIsDeleted()
+        {
+            TestEnv.Start(TestEnv.LiteChannel, TestEnv.LiteVenue);
+            DateTime start = DateTime.Today.AddDays(10);
+            SulAllocForm form = new SulAllocForm();
+            form.Show();
+            ListView rooms = C<ListView>(form, "NewAlloclistView"), current = C<ListView>(form, "CurAlloclistView");
+            rooms.Items[0].Selected = true;
+            C<DateTimePicker>(form, "dateTimePickerStart").Value = start;
+            C<RadioButton>(form, "radioButtonWeeks").Checked = true;
+            C<ComboBox>(form, "comboBoxWeeks").SelectedIndex = 2;
+            C<ComboBox>(form, "comboBoxDays").SelectedIndex = 1;
+            Dialogs.Press(form, "Allocate");
+
+            Assert.Equal(3, current.Items.Count);
+            Assert.Equal(new[] { "101 - Standard", "Lodge", "< None >", "", start.AddDays(14).ToShortDateString(), start.AddDays(16).ToShortDateString(), "7 Days" },
+                current.Items[2].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text.Replace("Lordalia ", "")));
+
+            rooms.Items[1].Selected = true;
+            Dialogs.Press(form, "Allocate");
+
+            Assert.Equal(3, current.Items.Cast<ListViewItem>().Count(i => i.Text == "101 - Standard"));
+            Assert.Equal(3, current.Items.Cast<ListViewItem>().Count(i => i.Text == "102 - Standard"));
+
+            current.Items[0].Selected = true;
+            Dialogs.Press(form, "Delete");
+            Assert.Equal(5, current.Items.Count);
+            form.Close();
+        }
+    }
+}

@@ -1,0 +1,159 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using SdlDefault;
+using SPMS2CRS;
+using Xunit;
+
+namespace ElteZo.Tests
+{
+    public class RoomTests
+    {
+        internal static T C<T>(Control pParent, string pName) where T : Control
+        {
+            return Dialogs.Find<T>(pParent, c => c.Name == pName);
+        }
+
+        private static ListView openRoomTypes()
+        {
+            TestEnv.Start(TestEnv.LiteChannel, TestEnv.LiteVenue);
+            SulRoomTypesForm form = new SulRoomTypesForm();
+            form.Show();
+            return C<ListView>(form, "listViewRoomTypes");
+        }
+
+        private static ListViewItem row(ListView pList, int pColumn, string pText)
+        {
+            return pList.Items.Cast<ListViewItem>().Single(i => i.SubItems[pColumn].Text == pText);
+        }
+
+        [Fact]
+        public void RoomTypeIsAddedAndRemoved()
+        {
+            ListView list = openRoomTypes();
+            using (new Dialogs((Action<Form>)(f =>
+            {
+                C<TextBox>(f, "textBoxName").Text = "Deluxe";
+                C<TextBox>(f, "textBoxDescription").Text = "King bed";
+                C<NumericUpDown>(f, "numericUpDownMaxPax").Value = 3;
+                Dialogs.Press(f, "OK");
+            })))
+                Dialogs.Press(list.Parent, "Add New");
+
+            ListViewItem added = row(list, 1, "Deluxe");
+            Assert.Equal(new[] { "King bed", "3", "0" }, added.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(2).Select(s => s.Text));
+            Assert.Contains(SdlCache.RoomTypes, t => t.ProductTypeName == "Deluxe");
+
+            added.Selected = true;
+            using (new Dialogs("Yes"))
+                Dialogs.Press(list.Parent, "Remove");
+
+            Assert.DoesNotContain(SdlCache.RoomTypes, t => t.ProductTypeName == "Deluxe");
+            Assert.Equal(2, list.Items.Count);
+            list.FindForm().Close();
+        }
+
+        [Fact]
+        public void RoomTypeWithRoomsIsNotRemoved()
+        {
+            ListView list = openRoomTypes();
+            row(list, 1, "Standard").Selected = true;
+            using (Dialogs d = new Dialogs("OK"))
+            {
+                Dialogs.Press(list.Parent, "Remove");
+                Assert.StartsWith("You may not remove room types with rooms", d.Seen.Single());
+            }
+
+            SdlCache.ReloadRoomTypes();
+            Assert.Contains(SdlCache.RoomTypes, t => t.ProductTypeName == "Standard");
+            list.FindForm().Close();
+        }
+
+        [Fact]
+        public void RoomsAreAllocatedToATypeAndAdded()
+        {
+            ListView list = openRoomTypes();
+            row(list, 1, "Family").Selected = true;
+            Dialogs refusal = null;
+            using (new Dialogs((Action<Form>)(f =>
+            {
+                row(C<ListView>(f, "listViewRooms"), 0, "103").Selected = true;
+                Dialogs.Press(f, "Allocate Selected Rooms");
+                C<TextBox>(f, "textBoxName").Text = "101";
+                using (refusal = new Dialogs("OK"))
+                    Dialogs.Press(f, "Add Room");
+                C<TextBox>(f, "textBoxName").Text = "203";
+                C<TextBox>(f, "textBoxDescription").Text = "Loft";
+                Dialogs.Press(f, "Add Room");
+                Dialogs.Press(f, "Close");
+            })))
+                Dialogs.Press(list.Parent, "Allocate Rooms");
+
+            Assert.StartsWith("Please enter a room name that the venue does not have", refusal.Seen.Single());
+
+            Assert.Equal("2", row(list, 1, "Standard").SubItems[4].Text);
+            Assert.Equal("4", row(list, 1, "Family").SubItems[4].Text);
+            SdlRoom added = SdlCache.Rooms.Single(r => r.ProductName == "203");
+            Assert.Equal(new object[] { 2, 1, "Loft" }, new object[] { added.ProductTypeID, added.VenueID, added.Description });
+            list.FindForm().Close();
+        }
+
+        [Fact]
+        public void DisplaySequenceIsTheOrderOfTheRooms()
+        {
+            ListView list = openRoomTypes();
+            using (new Dialogs((Action<Form>)(f =>
+            {
+                row(C<ListView>(f, "listViewRooms"), 0, "202").Selected = true;
+                Dialogs.Press(f, "Move Up");
+                Dialogs.Press(f, "Move Up");
+                Dialogs.Press(f, "Save");
+            })))
+                Dialogs.Press(list.Parent, "Display Sequence");
+
+            Assert.Equal(new[] { "101", "102", "202", "103", "201" }, SdlCache.Rooms.Select(r => r.ProductName));
+            list.FindForm().Close();
+        }
+
+        [Fact]
+        public void RoomIsChanged()
+        {
+            ListView list = openRoomTypes();
+            using (new Dialogs((Action<Form>)(f =>
+            {
+                row(C<ListView>(f, "listViewRooms"), 0, "102").Selected = true;
+                C<TextBox>(f, "textBoxName").Text = "102A";
+                C<TextBox>(f, "textBoxDescription").Text = "Sea side";
+                Dialogs.Press(f, "Save");
+                Dialogs.Press(f, "Close");
+            })))
+                Dialogs.Press(list.Parent, "Change Room");
+
+            Assert.Equal("Sea side", SdlCache.Rooms.Single(r => r.ProductName == "102A").Description);
+            Assert.Equal(2, SdlCache.GetProductID("102A"));
+            list.FindForm().Close();
+        }
+
+        [Theory]
+        [InlineData(TestEnv.LiteChannel, TestEnv.LiteVenue)]
+        [InlineData(TestEnv.CrsChannel, TestEnv.CrsVenue)]
+        public void ExtraProductAndItsTypeAreAdded(int pChannelID, int pVenueID)
+        {
+            TestEnv.Start(pChannelID, pVenueID);
+            SulProductTypes form = new SulProductTypes();
+            form.Show();
+            C<TextBox>(form, "textBoxType").Text = "Spa";
+            C<CheckBox>(form, "checkBoxLevy1").Checked = true;
+            Dialogs.Press(form, "Add Type");
+            row(C<ListView>(form, "listViewTypes"), 0, "Spa").Selected = true;
+            C<TextBox>(form, "textBoxCode").Text = "Massage";
+            Dialogs.Press(form, "Add Product");
+
+            SdlProductType spa = SdlCache.ProductTypes.Single(t => t.Type == "Spa");
+            Assert.True(spa.Levy1Applied);
+            Assert.Equal(spa.ProductTypeID, SdlCache.Products.Single(p => p.Code == "Massage").ProductTypeID);
+            Assert.Equal("Massage", row(C<ListView>(form, "listViewProducts"), 0, "Massage").Text);
+            form.Close();
+        }
+    }
+}

@@ -40,12 +40,16 @@ namespace ElteZo.Tests
             FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             Seen.Add(text != null ? (string)text.GetValue(top) : top.Text);
             object answer = mAnswers.Count > 0 ? mAnswers.Dequeue() : null;
-            if (answer is Action<Form>)
-                ((Action<Form>)answer)(top);
-            else if (answer is string)
-                Press(top, (string)answer);
-            else
-                top.Close();
+            // Given after the tick: a window the answer opens gets its answer from the next ticks.
+            top.BeginInvoke((Action)delegate
+            {
+                if (answer is Action<Form>)
+                    ((Action<Form>)answer)(top);
+                else if (answer is string)
+                    Press(top, (string)answer);
+                else
+                    top.Close();
+            });
         }
 
         /// <summary>Clicks the button (anywhere in the window) whose text, without its '&amp;', is pText.</summary>

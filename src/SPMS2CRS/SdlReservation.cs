@@ -131,6 +131,12 @@ namespace SPMS2CRS
             return b;
         }
 
+        /// <summary>The venue's guests are surveyed afresh: the service surveys its stays from now on (GuestRevu).</summary>
+        public static void ResetSurveyReservations(int venueID)
+        {
+            SdlDefault.AppConfig.LITE2WEB.ResetSurveyReservations(venueID);
+        }
+
         public static string getStatusTextLong(int pStatusID)
         {
             switch (pStatusID)

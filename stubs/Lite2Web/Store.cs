@@ -51,7 +51,8 @@ namespace Lite2Web
         public static Store Open(string pFile)
         {
             Store store;
-            if (File.Exists(pFile))
+            bool exists = File.Exists(pFile);
+            if (exists)
                 using (FileStream fs = File.OpenRead(pFile))
                     store = (Store)new BinaryFormatter().Deserialize(fs);
             else
@@ -61,7 +62,8 @@ namespace Lite2Web
                     store.ReadSeed(new StreamReader(seed));
             }
             store.mFile = pFile;
-            store.Save();
+            if (!exists)
+                store.Save();
             return store;
         }
 

@@ -9,16 +9,6 @@ namespace ElteZo.Tests
 {
     public class AccountTests
     {
-        private static T Get<T>(Control pForm, string pName) where T : Control
-        {
-            return Dialogs.Find<T>(pForm, c => c.Name == pName);
-        }
-
-        private static void Click(Control pForm, string pName)
-        {
-            Get<Button>(pForm, pName).PerformClick();
-        }
-
         private static int NewAccount(string pName, bool pIsLite)
         {
             SdlAccount account = new SdlAccount { CompanyName = pName, Type = "Travel Agent", VenueID = pIsLite ? AppConfig.ActiveVenueID : -1, ChannelID = pIsLite ? -1 : AppConfig.ChannelID };
@@ -47,9 +37,9 @@ namespace ElteZo.Tests
             using (SulAccountForm form = new SulAccountForm(AccountType.CORPORATE))
             {
                 form.Show();
-                Get<TextBox>(form, "textBoxCompanyName").Text = "Blue Sky";
-                Get<TextBox>(form, "textBoxCity").Text = "Knysna";
-                Click(form, "buttonSaveAndClose");
+                Dialogs.Named<TextBox>(form, "textBoxCompanyName").Text = "Blue Sky";
+                Dialogs.Named<TextBox>(form, "textBoxCity").Text = "Knysna";
+                Dialogs.Click(form, "buttonSaveAndClose");
 
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Equal(AppConfig.LITE2WEB.GetRow_AccountID(true, "Blue Sky", TestEnv.LiteChannel, TestEnv.LiteVenue), form.Row_AccountID);
@@ -70,8 +60,8 @@ namespace ElteZo.Tests
             using (Dialogs d = new Dialogs("OK"))
             {
                 form.Show();
-                Get<TextBox>(form, "textBoxCompanyName").Text = "sunway tours";
-                Click(form, "buttonSave");
+                Dialogs.Named<TextBox>(form, "textBoxCompanyName").Text = "sunway tours";
+                Dialogs.Click(form, "buttonSave");
 
                 Assert.Equal(new[] { "Account already exists. " }, d.Seen);
                 Assert.Single(Accounts());
@@ -86,8 +76,8 @@ namespace ElteZo.Tests
             using (Dialogs d = new Dialogs("OK"))
             {
                 form.Show();
-                Get<TextBox>(form, "textBoxCompanyName").Text = "  ";
-                Click(form, "buttonSaveAndClose");
+                Dialogs.Named<TextBox>(form, "textBoxCompanyName").Text = "  ";
+                Dialogs.Click(form, "buttonSaveAndClose");
 
                 Assert.Equal(new[] { "Please enter the name." }, d.Seen);
                 Assert.Empty(Accounts());
@@ -100,13 +90,13 @@ namespace ElteZo.Tests
             TestEnv.Start(TestEnv.CrsChannel, 3);
             NewAccount("Sunway Tours", false);
             using (SulAccountsForm form = new SulAccountsForm())
-            using (Dialogs d = new Dialogs((System.Action<Form>)(f => Click(f, "buttonClose"))))
+            using (Dialogs d = new Dialogs((System.Action<Form>)(f => Dialogs.Click(f, "buttonClose"))))
             {
                 form.Show();
-                ListView list = Get<ListView>(form, "listViewAccounts");
+                ListView list = Dialogs.Named<ListView>(form, "listViewAccounts");
                 Assert.Equal("Sunway Tours", list.Items.Cast<ListViewItem>().Single().Text);
                 list.Items[0].Selected = true;
-                Click(form, "buttonOpen");
+                Dialogs.Click(form, "buttonOpen");
                 Assert.Equal(new[] { "Edit Travel Agent" }, d.Seen);
             }
         }
@@ -120,13 +110,13 @@ namespace ElteZo.Tests
             using (SulSearchContactForm form = new SulSearchContactForm())
             {
                 form.Show();
-                Get<TextBox>(form, "textBoxFind").Text = "BOOK";
-                Click(form, "buttonFind");
-                ListView found = Get<ListView>(form, "listViewFound");
+                Dialogs.Named<TextBox>(form, "textBoxFind").Text = "BOOK";
+                Dialogs.Click(form, "buttonFind");
+                ListView found = Dialogs.Named<ListView>(form, "listViewFound");
                 Assert.Single(found.Items);
                 found.Items[0].Selected = true;
-                Get<TextBox>(form, "textBoxTellWork").Text = "044 2";
-                Click(form, "buttonOK");
+                Dialogs.Named<TextBox>(form, "textBoxTellWork").Text = "044 2";
+                Dialogs.Click(form, "buttonOK");
 
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Equal(id, form.Contact.Row_ContactID);
@@ -144,10 +134,10 @@ namespace ElteZo.Tests
             using (Dialogs d = new Dialogs("OK"))
             {
                 form.Show();
-                Get<TextBox>(form, "textBoxFirstName").Text = "";
-                Get<TextBox>(form, "textBoxLastName").Text = "";
-                Click(form, "buttonOK");
-                Click(form, "buttonCancel");
+                Dialogs.Named<TextBox>(form, "textBoxFirstName").Text = "";
+                Dialogs.Named<TextBox>(form, "textBoxLastName").Text = "";
+                Dialogs.Click(form, "buttonOK");
+                Dialogs.Click(form, "buttonCancel");
 
                 Assert.Equal(new[] { "Please enter the name." }, d.Seen);
                 Assert.Equal(DialogResult.Abort, form.DialogResult);
@@ -164,18 +154,18 @@ namespace ElteZo.Tests
             using (SulSearchContactForm form = new SulSearchContactForm(-1, accountID))
             {
                 form.Show();
-                Get<TextBox>(form, "textBoxFirstName").Text = "Mary";
-                Get<TextBox>(form, "textBoxLastName").Text = "Booker";
-                Get<TextBox>(form, "textBoxTellWork").Text = "044 2";
-                Click(form, "buttonOK");
+                Dialogs.Named<TextBox>(form, "textBoxFirstName").Text = "Mary";
+                Dialogs.Named<TextBox>(form, "textBoxLastName").Text = "Booker";
+                Dialogs.Named<TextBox>(form, "textBoxTellWork").Text = "044 2";
+                Dialogs.Click(form, "buttonOK");
             }
             using (SulAccountsSelectForm form = new SulAccountsSelectForm(AccountType.BookedBy))
             {
                 form.Show();
-                ListView list = Get<ListView>(form, "listViewAccounts");
+                ListView list = Dialogs.Named<ListView>(form, "listViewAccounts");
                 Assert.Equal(new[] { "Blue Sky", "Sunway Tours" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                 list.Items[1].Selected = true;
-                Click(form, "buttonOK");
+                Dialogs.Click(form, "buttonOK");
 
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Equal("Sunway Tours", form.AccountName);
@@ -194,14 +184,14 @@ namespace ElteZo.Tests
             int id = NewContact("Mary", "Booker", accountID);
             NewContact("John", "Guest", -1);
             using (SulPeopleContacts all = new SulPeopleContacts())
-                Assert.Equal(2, Get<ListView>(all, "listViewContacts").Items.Count);
+                Assert.Equal(2, Dialogs.Named<ListView>(all, "listViewContacts").Items.Count);
             using (SulAccountContactsSelectForm form = new SulAccountContactsSelectForm(accountID))
             {
                 form.Show();
-                ListView list = Get<ListView>(form, "listViewContacts");
+                ListView list = Dialogs.Named<ListView>(form, "listViewContacts");
                 Assert.Single(list.Items);
                 list.Items[0].Selected = true;
-                Click(form, "buttonOK");
+                Dialogs.Click(form, "buttonOK");
 
                 AccountContactsInfo info = form.info;
                 Assert.Equal(DialogResult.OK, form.DialogResult);
@@ -218,9 +208,9 @@ namespace ElteZo.Tests
             using (SuhAccountRatesCommissions form = new SuhAccountRatesCommissions(accountID))
             {
                 form.Show();
-                Get<CheckedListBox>(form, "checkedListBoxRates").SetItemChecked(0, true);
-                Get<ComboBox>(form, "comboBoxDefault").SelectedIndex = 2;
-                Click(form, "buttonSaveAndClose");
+                Dialogs.Named<CheckedListBox>(form, "checkedListBoxRates").SetItemChecked(0, true);
+                Dialogs.Named<ComboBox>(form, "comboBoxDefault").SelectedIndex = 2;
+                Dialogs.Click(form, "buttonSaveAndClose");
             }
 
             byte[] data = null;
@@ -235,7 +225,7 @@ namespace ElteZo.Tests
         {
             TestEnv.Start(TestEnv.CrsChannel, TestEnv.CrsVenue);
             using (SulUsers form = new SulUsers())
-                Assert.Equal(new[] { "Carla Central", "Dan Agent" }, Get<ListView>(form, "listViewUsers").Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "Carla Central", "Dan Agent" }, Dialogs.Named<ListView>(form, "listViewUsers").Items.Cast<ListViewItem>().Select(i => i.Text));
         }
     }
 }

@@ -7,11 +7,6 @@ namespace ElteZo.Tests
 {
     public class AllocationTests
     {
-        private static T C<T>(Control pParent, string pName) where T : Control
-        {
-            return RoomTests.C<T>(pParent, pName);
-        }
-
         [Fact]
         public void AllocationByWeeksSkipsOverlapsAndIsDeleted()
         {
@@ -19,12 +14,12 @@ namespace ElteZo.Tests
             DateTime start = DateTime.Today.AddDays(10);
             SulAllocForm form = new SulAllocForm();
             form.Show();
-            ListView rooms = C<ListView>(form, "NewAlloclistView"), current = C<ListView>(form, "CurAlloclistView");
+            ListView rooms = Dialogs.Named<ListView>(form, "NewAlloclistView"), current = Dialogs.Named<ListView>(form, "CurAlloclistView");
             rooms.Items[0].Selected = true;
-            C<DateTimePicker>(form, "dateTimePickerStart").Value = start;
-            C<RadioButton>(form, "radioButtonWeeks").Checked = true;
-            C<ComboBox>(form, "comboBoxWeeks").SelectedIndex = 2;
-            C<ComboBox>(form, "comboBoxDays").SelectedIndex = 1;
+            Dialogs.Named<DateTimePicker>(form, "dateTimePickerStart").Value = start;
+            Dialogs.Named<RadioButton>(form, "radioButtonWeeks").Checked = true;
+            Dialogs.Named<ComboBox>(form, "comboBoxWeeks").SelectedIndex = 2;
+            Dialogs.Named<ComboBox>(form, "comboBoxDays").SelectedIndex = 1;
             Dialogs.Press(form, "Allocate");
 
             Assert.Equal(3, current.Items.Count);

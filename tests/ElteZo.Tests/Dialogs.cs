@@ -61,6 +61,18 @@ namespace ElteZo.Tests
             button.PerformClick();
         }
 
+        /// <summary>The control of that type and name: a child of pParent first, else anywhere in it.</summary>
+        public static T Named<T>(Control pParent, string pName) where T : Control
+        {
+            return pParent.Controls[pName] as T ?? Find<T>(pParent, c => c.Name == pName);
+        }
+
+        /// <summary>Clicks the button of that name.</summary>
+        public static void Click(Control pParent, string pName)
+        {
+            Named<Button>(pParent, pName).PerformClick();
+        }
+
         public static T Find<T>(Control pParent, Func<T, bool> pWanted) where T : Control
         {
             foreach (Control c in pParent.Controls)

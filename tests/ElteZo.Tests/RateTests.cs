@@ -11,19 +11,9 @@ namespace ElteZo.Tests
     {
         private static readonly DateTime ThisMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
 
-        private static T Get<T>(Control pForm, string pName) where T : Control
-        {
-            return pForm.Controls[pName] as T ?? Dialogs.Find<T>(pForm, c => c.Name == pName);
-        }
-
-        private static void Click(Control pForm, string pName)
-        {
-            Get<Button>(pForm, pName).PerformClick();
-        }
-
         private static void Select(Control pForm, string pList, Func<ListViewItem, bool> pWanted)
         {
-            Get<ListView>(pForm, pList).Items.Cast<ListViewItem>().First(pWanted).Selected = true;
+            Dialogs.Named<ListView>(pForm, pList).Items.Cast<ListViewItem>().First(pWanted).Selected = true;
         }
 
         private static SdhRate.RateValues Values(int pRateNameID, DateTime pMonth, Func<SdhRate.RateValues, bool> pWanted)
@@ -44,9 +34,9 @@ namespace ElteZo.Tests
         {
             RateWizard wizard = new RateWizard();
             wizard.Show();
-            Click(wizard, "NextButton");
+            Dialogs.Click(wizard, "NextButton");
             Select(wizard, "RateListView", i => (int)i.Tag == pRateNameID);
-            Click(wizard, "NextButton");
+            Dialogs.Click(wizard, "NextButton");
             return wizard;
         }
 
@@ -56,22 +46,22 @@ namespace ElteZo.Tests
             TestEnv.Start(TestEnv.LiteChannel, TestEnv.LiteVenue);
             RateWizard wizard = new RateWizard();
             wizard.Show();
-            Get<RadioButton>(wizard, "AddRadioButton").Checked = true;
-            Click(wizard, "NextButton");
-            Get<TextBox>(wizard, "NametextBox").Text = "Summer";
-            Get<TextBox>(wizard, "DescTextBox").Text = "Summer rates";
-            DataGrid grid = Get<DataGrid>(wizard, "RatesDataGrid");
-            Select(Get<SulMonthRates>(wizard, "SulMonthRates"), "ProductListView", i => i.Text == "Standard");
+            Dialogs.Named<RadioButton>(wizard, "AddRadioButton").Checked = true;
+            Dialogs.Click(wizard, "NextButton");
+            Dialogs.Named<TextBox>(wizard, "NametextBox").Text = "Summer";
+            Dialogs.Named<TextBox>(wizard, "DescTextBox").Text = "Summer rates";
+            DataGrid grid = Dialogs.Named<DataGrid>(wizard, "RatesDataGrid");
+            Select(Dialogs.Named<SulMonthRates>(wizard, "SulMonthRates"), "ProductListView", i => i.Text == "Standard");
             grid[0, 5] = 950m;
             grid.CurrentCell = new DataGridCell(0, 5);
-            Click(wizard, "CopyDownButton");
-            Select(Get<SulMonthRates>(wizard, "SulMonthRates"), "ProductListView", i => i.Text == "Family");
-            Get<RadioButton>(wizard, "PerPersonRadioButton").Checked = true;
+            Dialogs.Click(wizard, "CopyDownButton");
+            Select(Dialogs.Named<SulMonthRates>(wizard, "SulMonthRates"), "ProductListView", i => i.Text == "Family");
+            Dialogs.Named<RadioButton>(wizard, "PerPersonRadioButton").Checked = true;
             grid[2, 12] = 400m;
 
             using (Dialogs dialogs = new Dialogs("OK"))
             {
-                Click(wizard, "NextButton");
+                Dialogs.Click(wizard, "NextButton");
                 Assert.Equal(new[] { "Rate saved successfully !" }, dialogs.Seen);
             }
 
@@ -91,13 +81,13 @@ namespace ElteZo.Tests
             TestEnv.Start(TestEnv.LiteChannel, TestEnv.LiteVenue);
             RateWizard wizard = new RateWizard();
             wizard.Show();
-            Get<RadioButton>(wizard, "AddRadioButton").Checked = true;
-            Click(wizard, "NextButton");
-            Get<TextBox>(wizard, "DescTextBox").Text = "No name";
+            Dialogs.Named<RadioButton>(wizard, "AddRadioButton").Checked = true;
+            Dialogs.Click(wizard, "NextButton");
+            Dialogs.Named<TextBox>(wizard, "DescTextBox").Text = "No name";
 
             using (Dialogs dialogs = new Dialogs("OK", "OK"))
             {
-                Click(wizard, "NextButton");
+                Dialogs.Click(wizard, "NextButton");
                 Assert.Equal(new[] { "First specify the name !", "Rate could not be saved !" }, dialogs.Seen);
             }
 
@@ -112,19 +102,19 @@ namespace ElteZo.Tests
         {
             TestEnv.Start(TestEnv.LiteChannel, TestEnv.LiteVenue);
             RateWizard wizard = ChangeRate(2);
-            Get<DataGrid>(wizard, "RatesDataGrid")[0, 12] = 555m;
+            Dialogs.Named<DataGrid>(wizard, "RatesDataGrid")[0, 12] = 555m;
             DateTime from = ThisMonth.AddMonths(1), to = ThisMonth.AddMonths(2);
 
             using (Dialogs dialogs = new Dialogs((Action<Form>)(f =>
             {
-                Get<ComboBox>(f, "FromYearCombo").Text = from.Year.ToString();
-                Get<ComboBox>(f, "FromMonthCombo").SelectedIndex = from.Month - 1;
-                Get<ComboBox>(f, "ToYearCombo").Text = to.Year.ToString();
-                Get<ComboBox>(f, "ToMonthCombo").SelectedIndex = to.Month - 1;
+                Dialogs.Named<ComboBox>(f, "FromYearCombo").Text = from.Year.ToString();
+                Dialogs.Named<ComboBox>(f, "FromMonthCombo").SelectedIndex = from.Month - 1;
+                Dialogs.Named<ComboBox>(f, "ToYearCombo").Text = to.Year.ToString();
+                Dialogs.Named<ComboBox>(f, "ToMonthCombo").SelectedIndex = to.Month - 1;
                 Dialogs.Press(f, "Select");
             }), "OK"))
             {
-                Click(wizard, "CopyButton");
+                Dialogs.Click(wizard, "CopyButton");
                 Assert.Equal("Rate successfully copied !", dialogs.Seen.Last());
             }
 
@@ -138,11 +128,11 @@ namespace ElteZo.Tests
         {
             TestEnv.Start(TestEnv.LiteChannel, TestEnv.LiteVenue);
             RateWizard wizard = ChangeRate(2);
-            Get<DataGrid>(wizard, "RatesDataGrid")[0, 12] = 555m;
+            Dialogs.Named<DataGrid>(wizard, "RatesDataGrid")[0, 12] = 555m;
 
             using (Dialogs dialogs = new Dialogs("Close"))
             {
-                Click(wizard, "CopyButton");
+                Dialogs.Click(wizard, "CopyButton");
                 Assert.Single(dialogs.Seen);
             }
 
@@ -156,19 +146,19 @@ namespace ElteZo.Tests
         {
             TestEnv.Start(TestEnv.LiteChannel, TestEnv.LiteVenue);
             RateWizard wizard = ChangeRate(2);
-            Get<DataGrid>(wizard, "RatesDataGrid")[0, 12] = 610m;
+            Dialogs.Named<DataGrid>(wizard, "RatesDataGrid")[0, 12] = 610m;
             using (new Dialogs("OK"))
-                Click(wizard, "SaveButton");
-            Click(wizard, "MonthNextButton");
+                Dialogs.Click(wizard, "SaveButton");
+            Dialogs.Click(wizard, "MonthNextButton");
 
             using (Dialogs dialogs = new Dialogs((Action<Form>)(f =>
             {
-                Get<ComboBox>(f, "MonthCombo").SelectedIndex = ThisMonth.Month - 1;
-                Get<NumericUpDown>(f, "YearUpDown").Value = ThisMonth.Year;
+                Dialogs.Named<ComboBox>(f, "MonthCombo").SelectedIndex = ThisMonth.Month - 1;
+                Dialogs.Named<NumericUpDown>(f, "YearUpDown").Value = ThisMonth.Year;
                 Dialogs.Press(f, "Import");
             }), "OK"))
             {
-                Click(wizard, "ImportButton");
+                Dialogs.Click(wizard, "ImportButton");
                 Assert.Equal("Rate successfully Imported !", dialogs.Seen.Last());
             }
 
@@ -183,12 +173,12 @@ namespace ElteZo.Tests
         {
             TestEnv.Start(TestEnv.LiteChannel, TestEnv.LiteVenue);
             RateWizard wizard = ChangeRate(1);
-            Select(Get<SulMonthRates>(wizard, "SulMonthRates"), "ProductListView", i => i.Text == "Standard");
+            Select(Dialogs.Named<SulMonthRates>(wizard, "SulMonthRates"), "ProductListView", i => i.Text == "Standard");
 
             using (Dialogs dialogs = new Dialogs("OK", "OK", "OK"))
             {
-                Click(wizard, "CopyTypeButton");
-                Click(wizard, "NextButton");
+                Dialogs.Click(wizard, "CopyTypeButton");
+                Dialogs.Click(wizard, "NextButton");
                 Assert.Equal("Rate successfully copied to other room type(s)", dialogs.Seen[1]);
             }
 
@@ -201,21 +191,21 @@ namespace ElteZo.Tests
             TestEnv.Start(TestEnv.LiteChannel, TestEnv.LiteVenue);
             RateWizard wizard = new RateWizard();
             wizard.Show();
-            Click(wizard, "NextButton");
+            Dialogs.Click(wizard, "NextButton");
             Select(wizard, "RateListView", i => (int)i.Tag == 2);
-            Click(wizard, "DefaultRateButton");
+            Dialogs.Click(wizard, "DefaultRateButton");
             byte[] data = null;
             Assert.True(AppConfig.LITE2WEB.LoadVenue(TestEnv.LiteVenue, ref data));
             Assert.Equal(2, DataConverter.Deserialize<SdlVenue>(data).DefaultRateNameID);
 
             Select(wizard, "RateListView", i => (int)i.Tag == 2);
-            Assert.False(Get<Button>(wizard, "DeActivateButton").Enabled);
+            Assert.False(Dialogs.Named<Button>(wizard, "DeActivateButton").Enabled);
             Select(wizard, "RateListView", i => (int)i.Tag == 1);
-            Click(wizard, "DeActivateButton");
+            Dialogs.Click(wizard, "DeActivateButton");
 
             Assert.False(RateName("Rack Rate").IsActive);
             Assert.True(RateName("Winter Special").IsActive);
-            Assert.Equal("Winter Special (Venue Default)", Get<ListView>(wizard, "RateListView").Items.Cast<ListViewItem>().Single().Text);
+            Assert.Equal("Winter Special (Venue Default)", Dialogs.Named<ListView>(wizard, "RateListView").Items.Cast<ListViewItem>().Single().Text);
             wizard.Close();
         }
 
@@ -225,23 +215,23 @@ namespace ElteZo.Tests
             TestEnv.Start(TestEnv.LiteChannel, TestEnv.LiteVenue);
             PackageWizard wizard = new PackageWizard();
             wizard.Show();
-            Get<RadioButton>(wizard, "AddRadioButton").Checked = true;
-            Click(wizard, "NextButton");
-            ListView products = Get<ListView>(wizard, "ProductListView");
+            Dialogs.Named<RadioButton>(wizard, "AddRadioButton").Checked = true;
+            Dialogs.Click(wizard, "NextButton");
+            ListView products = Dialogs.Named<ListView>(wizard, "ProductListView");
             using (Dialogs dialogs = new Dialogs("OK"))
             {
-                Click(wizard, "NextButton");
+                Dialogs.Click(wizard, "NextButton");
                 Assert.Equal(new[] { "Select at least one product !" }, dialogs.Seen);
             }
             products.Items.Cast<ListViewItem>().First(i => (int)i.Tag == 51).Checked = true;
-            Click(wizard, "NextButton");
-            Get<TextBox>(wizard, "NametextBox").Text = "Bed and Breakfast";
-            Get<TextBox>(wizard, "DescTextBox").Text = "Room with breakfast";
-            Get<DataGrid>(wizard, "RatesDataGrid")[0, 5] = 1000m;
-            Click(wizard, "NextButton");
-            Get<ComboBox>(wizard, "QuantityComboBox").SelectedIndex = 2;
-            Get<DataGrid>(wizard, "RatesDataGrid")[0, 11] = 120m;
-            Click(wizard, "NextButton");
+            Dialogs.Click(wizard, "NextButton");
+            Dialogs.Named<TextBox>(wizard, "NametextBox").Text = "Bed and Breakfast";
+            Dialogs.Named<TextBox>(wizard, "DescTextBox").Text = "Room with breakfast";
+            Dialogs.Named<DataGrid>(wizard, "RatesDataGrid")[0, 5] = 1000m;
+            Dialogs.Click(wizard, "NextButton");
+            Dialogs.Named<ComboBox>(wizard, "QuantityComboBox").SelectedIndex = 2;
+            Dialogs.Named<DataGrid>(wizard, "RatesDataGrid")[0, 11] = 120m;
+            Dialogs.Click(wizard, "NextButton");
 
             Assert.False(wizard.Visible);
             SdhRateName package = RateName("Bed and Breakfast");
@@ -254,9 +244,9 @@ namespace ElteZo.Tests
 
             wizard = new PackageWizard();
             wizard.Show();
-            Click(wizard, "NextButton");
+            Dialogs.Click(wizard, "NextButton");
             Select(wizard, "RateListView", i => (int)i.Tag == package.RateNameID);
-            Click(wizard, "ReserDefaultRateButton");
+            Dialogs.Click(wizard, "ReserDefaultRateButton");
             Assert.Equal(package.RateNameID, SdlCache.DefaultRateNameID);
             wizard.Close();
         }

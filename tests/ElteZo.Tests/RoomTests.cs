@@ -9,17 +9,12 @@ namespace ElteZo.Tests
 {
     public class RoomTests
     {
-        internal static T C<T>(Control pParent, string pName) where T : Control
-        {
-            return Dialogs.Find<T>(pParent, c => c.Name == pName);
-        }
-
         private static ListView openRoomTypes()
         {
             TestEnv.Start(TestEnv.LiteChannel, TestEnv.LiteVenue);
             SulRoomTypesForm form = new SulRoomTypesForm();
             form.Show();
-            return C<ListView>(form, "listViewRoomTypes");
+            return Dialogs.Named<ListView>(form, "listViewRoomTypes");
         }
 
         private static ListViewItem row(ListView pList, int pColumn, string pText)
@@ -33,9 +28,9 @@ namespace ElteZo.Tests
             ListView list = openRoomTypes();
             using (new Dialogs((Action<Form>)(f =>
             {
-                C<TextBox>(f, "textBoxName").Text = "Deluxe";
-                C<TextBox>(f, "textBoxDescription").Text = "King bed";
-                C<NumericUpDown>(f, "numericUpDownMaxPax").Value = 3;
+                Dialogs.Named<TextBox>(f, "textBoxName").Text = "Deluxe";
+                Dialogs.Named<TextBox>(f, "textBoxDescription").Text = "King bed";
+                Dialogs.Named<NumericUpDown>(f, "numericUpDownMaxPax").Value = 3;
                 Dialogs.Press(f, "OK");
             })))
                 Dialogs.Press(list.Parent, "Add New");
@@ -77,12 +72,12 @@ namespace ElteZo.Tests
             Dialogs d;
             using (d = new Dialogs((Action<Form>)(f =>
             {
-                row(C<ListView>(f, "listViewRooms"), 0, "103").Selected = true;
+                row(Dialogs.Named<ListView>(f, "listViewRooms"), 0, "103").Selected = true;
                 Dialogs.Press(f, "Allocate Selected Rooms");
-                C<TextBox>(f, "textBoxName").Text = "101";
+                Dialogs.Named<TextBox>(f, "textBoxName").Text = "101";
                 Dialogs.Press(f, "Add Room");
-                C<TextBox>(f, "textBoxName").Text = "203";
-                C<TextBox>(f, "textBoxDescription").Text = "Loft";
+                Dialogs.Named<TextBox>(f, "textBoxName").Text = "203";
+                Dialogs.Named<TextBox>(f, "textBoxDescription").Text = "Loft";
                 Dialogs.Press(f, "Add Room");
                 Dialogs.Press(f, "Close");
             }), "OK"))
@@ -103,7 +98,7 @@ namespace ElteZo.Tests
             ListView list = openRoomTypes();
             using (new Dialogs((Action<Form>)(f =>
             {
-                row(C<ListView>(f, "listViewRooms"), 0, "202").Selected = true;
+                row(Dialogs.Named<ListView>(f, "listViewRooms"), 0, "202").Selected = true;
                 Dialogs.Press(f, "Move Up");
                 Dialogs.Press(f, "Move Up");
                 Dialogs.Press(f, "Save");
@@ -120,9 +115,9 @@ namespace ElteZo.Tests
             ListView list = openRoomTypes();
             using (new Dialogs((Action<Form>)(f =>
             {
-                row(C<ListView>(f, "listViewRooms"), 0, "102").Selected = true;
-                C<TextBox>(f, "textBoxName").Text = "102A";
-                C<TextBox>(f, "textBoxDescription").Text = "Sea side";
+                row(Dialogs.Named<ListView>(f, "listViewRooms"), 0, "102").Selected = true;
+                Dialogs.Named<TextBox>(f, "textBoxName").Text = "102A";
+                Dialogs.Named<TextBox>(f, "textBoxDescription").Text = "Sea side";
                 Dialogs.Press(f, "Save");
                 Dialogs.Press(f, "Close");
             })))
@@ -141,17 +136,17 @@ namespace ElteZo.Tests
             TestEnv.Start(pChannelID, pVenueID);
             SulProductTypes form = new SulProductTypes();
             form.Show();
-            C<TextBox>(form, "textBoxType").Text = "Spa";
-            C<CheckBox>(form, "checkBoxLevy1").Checked = true;
+            Dialogs.Named<TextBox>(form, "textBoxType").Text = "Spa";
+            Dialogs.Named<CheckBox>(form, "checkBoxLevy1").Checked = true;
             Dialogs.Press(form, "Add Type");
-            row(C<ListView>(form, "listViewTypes"), 0, "Spa").Selected = true;
-            C<TextBox>(form, "textBoxCode").Text = "Massage";
+            row(Dialogs.Named<ListView>(form, "listViewTypes"), 0, "Spa").Selected = true;
+            Dialogs.Named<TextBox>(form, "textBoxCode").Text = "Massage";
             Dialogs.Press(form, "Add Product");
 
             SdlProductType spa = SdlCache.ProductTypes.Single(t => t.Type == "Spa");
             Assert.True(spa.Levy1Applied);
             Assert.Equal(spa.ProductTypeID, SdlCache.Products.Single(p => p.Code == "Massage").ProductTypeID);
-            Assert.Equal("Massage", row(C<ListView>(form, "listViewProducts"), 0, "Massage").Text);
+            Assert.Equal("Massage", row(Dialogs.Named<ListView>(form, "listViewProducts"), 0, "Massage").Text);
             form.Close();
         }
     }

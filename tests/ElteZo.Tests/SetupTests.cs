@@ -12,16 +12,6 @@ namespace ElteZo.Tests
 {
     public class SetupTests
     {
-        private static T Get<T>(Control pForm, string pName) where T : Control
-        {
-            return Dialogs.Find<T>(pForm, c => c.Name == pName);
-        }
-
-        private static void Click(Control pForm, string pName)
-        {
-            Get<Button>(pForm, pName).PerformClick();
-        }
-
         /// <summary>A minimal .xlsx: one sheet, every cell an inline string.</summary>
         private static string Xlsx(params string[][] pRows)
         {
@@ -54,7 +44,7 @@ namespace ElteZo.Tests
             };
             using (Dialogs d = new Dialogs(pick, "OK"))
             {
-                Click(pForm, pButton);
+                Dialogs.Click(pForm, pButton);
                 Assert.Contains("Import Completed", d.Seen);
             }
         }
@@ -70,12 +60,12 @@ namespace ElteZo.Tests
             using (Dialogs d = new Dialogs("OK"))
             {
                 form.Show();
-                Get<TextBox>(form, "textBoxWebsite").Text = "www.lordalia.example";
-                Get<CheckBox>(form, "checkBoxApplyLevy1").Checked = true;
-                Get<TextBox>(form, "textBoxLevy1Name").Text = "Tourism Levy";
-                Get<TextBox>(form, "textBoxLevy1Percentage").Text = "2";
-                Get<ComboBox>(form, "comboBoxDefaultNationality").SelectedIndex = 1;
-                Click(form, "buttonSaveAndClose");
+                Dialogs.Named<TextBox>(form, "textBoxWebsite").Text = "www.lordalia.example";
+                Dialogs.Named<CheckBox>(form, "checkBoxApplyLevy1").Checked = true;
+                Dialogs.Named<TextBox>(form, "textBoxLevy1Name").Text = "Tourism Levy";
+                Dialogs.Named<TextBox>(form, "textBoxLevy1Percentage").Text = "2";
+                Dialogs.Named<ComboBox>(form, "comboBoxDefaultNationality").SelectedIndex = 1;
+                Dialogs.Click(form, "buttonSaveAndClose");
                 Assert.Equal(new[] { pMessage }, d.Seen);
             }
 
@@ -83,11 +73,11 @@ namespace ElteZo.Tests
             using (SulSetupForm form = new SulSetupForm())
             {
                 form.Show();
-                Assert.Equal("www.lordalia.example", Get<TextBox>(form, "textBoxWebsite").Text);
-                Assert.True(Get<CheckBox>(form, "checkBoxApplyLevy1").Checked);
-                Assert.Equal("Tourism Levy", Get<TextBox>(form, "textBoxLevy1Name").Text);
-                Assert.Equal("2", Get<TextBox>(form, "textBoxLevy1Percentage").Text);
-                Assert.Equal("Namibia", Get<ComboBox>(form, "comboBoxDefaultNationality").Text);
+                Assert.Equal("www.lordalia.example", Dialogs.Named<TextBox>(form, "textBoxWebsite").Text);
+                Assert.True(Dialogs.Named<CheckBox>(form, "checkBoxApplyLevy1").Checked);
+                Assert.Equal("Tourism Levy", Dialogs.Named<TextBox>(form, "textBoxLevy1Name").Text);
+                Assert.Equal("2", Dialogs.Named<TextBox>(form, "textBoxLevy1Percentage").Text);
+                Assert.Equal("Namibia", Dialogs.Named<ComboBox>(form, "comboBoxDefaultNationality").Text);
             }
         }
 
@@ -100,10 +90,10 @@ namespace ElteZo.Tests
             using (Dialogs d = new Dialogs("OK"))
             {
                 form.Show();
-                Get<TextBox>(form, "textBoxWebsite").Text = "www.lordalia.example";
-                Get<CheckBox>(form, "checkBoxApplyLevy1").Checked = true;
-                Get<TextBox>(form, "textBoxLevy1Percentage").Text = "2";
-                Click(form, "buttonSaveAndClose");
+                Dialogs.Named<TextBox>(form, "textBoxWebsite").Text = "www.lordalia.example";
+                Dialogs.Named<CheckBox>(form, "checkBoxApplyLevy1").Checked = true;
+                Dialogs.Named<TextBox>(form, "textBoxLevy1Percentage").Text = "2";
+                Dialogs.Click(form, "buttonSaveAndClose");
                 Assert.Equal(new[] { "Levy 1 name must be specified !" }, d.Seen);
                 Assert.True(form.Visible);
             }
@@ -119,8 +109,8 @@ namespace ElteZo.Tests
             using (Dialogs d = new Dialogs("OK"))
             {
                 form.Show();
-                Get<CheckBox>(form, "GuestRevuCheckBox").Checked = true;
-                Click(form, "buttonSaveAndClose");
+                Dialogs.Named<CheckBox>(form, "GuestRevuCheckBox").Checked = true;
+                Dialogs.Click(form, "buttonSaveAndClose");
                 Assert.Equal(new[] { "Please fill in the Employee Email Address under GuestRevu!" }, d.Seen);
             }
         }
@@ -131,19 +121,19 @@ namespace ElteZo.Tests
             TestEnv.Start(TestEnv.CrsChannel, TestEnv.CrsVenue);
             Action<Form> addAndRename = f =>
             {
-                Get<TextBox>(f, "textBoxName").Text = "Facebook";
-                Click(f, "buttonAdd");
-                ListBox list = Get<ListBox>(f, "listBoxItems");
+                Dialogs.Named<TextBox>(f, "textBoxName").Text = "Facebook";
+                Dialogs.Click(f, "buttonAdd");
+                ListBox list = Dialogs.Named<ListBox>(f, "listBoxItems");
                 list.SelectedIndex = list.FindStringExact("Call centre");
-                Get<TextBox>(f, "textBoxName").Text = "Call center";
-                Click(f, "buttonRename");
-                Click(f, "buttonClose");
+                Dialogs.Named<TextBox>(f, "textBoxName").Text = "Call center";
+                Dialogs.Click(f, "buttonRename");
+                Dialogs.Click(f, "buttonClose");
             };
             using (SulSetupForm form = new SulSetupForm())
             using (new Dialogs(addAndRename))
             {
                 form.Show();
-                Click(form, "buttonBusSourceSetup");
+                Dialogs.Click(form, "buttonBusSourceSetup");
             }
             Assert.Equal(new[] { "Call center", "Website", "Facebook" }, SdlCache.Referrals.Select(r => r.Name));
             SdlReferral added = SdlCache.Referrals.Last();
@@ -157,21 +147,21 @@ namespace ElteZo.Tests
             using (SulSetupForm form = new SulSetupForm())
             {
                 form.Show();
-                Get<TabControl>(form, "tabControlSetup").SelectedIndex = 3;
-                ListView list = Get<ListView>(form, "listViewExpenseTypes");
-                Get<TextBox>(form, "textBoxName").Text = "Laundry";
-                Click(form, "buttonAdd");
+                Dialogs.Named<TabControl>(form, "tabControlSetup").SelectedIndex = 3;
+                ListView list = Dialogs.Named<ListView>(form, "listViewExpenseTypes");
+                Dialogs.Named<TextBox>(form, "textBoxName").Text = "Laundry";
+                Dialogs.Click(form, "buttonAdd");
                 ExpenseType laundry = SdlCache.ExpenseTypes.Single(x => x.Name == "Laundry");
                 Assert.Equal(new[] { TestEnv.LiteChannel, TestEnv.LiteVenue }, new[] { laundry.ChannelID, laundry.VenueID });
                 Assert.False(laundry.IsTaxable);
 
                 list.Items.Cast<ListViewItem>().Single(i => i.Text == "Laundry").Selected = true;
-                Get<CheckBox>(form, "checkBoxTaxable").Checked = true;
-                Click(form, "buttonChange");
+                Dialogs.Named<CheckBox>(form, "checkBoxTaxable").Checked = true;
+                Dialogs.Click(form, "buttonChange");
                 Assert.True(SdlCache.ExpenseTypes.Single(x => x.Name == "Laundry").IsTaxable);
 
                 list.Items.Cast<ListViewItem>().Single(i => i.Text == "Refund").Selected = true;
-                Assert.False(Get<Button>(form, "buttonChange").Enabled);
+                Assert.False(Dialogs.Named<Button>(form, "buttonChange").Enabled);
             }
         }
 

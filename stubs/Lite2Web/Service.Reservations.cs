@@ -164,23 +164,36 @@ namespace Lite2Web
             }
         }
 
-        /// <summary>The price of one night from the reservation's rates and guests.</summary>
-        private static decimal nightPrice(SdlReservation pRes)
+        /// <summary>The price of one night for the reservation's guests: from its rate name's month rates, else from its own (custom) rates.</summary>
+        private decimal nightPrice(SdlReservation pRes, DateTime pNight)
         {
-            if (pRes.PricePerDayUnit > 0)
-                return pRes.PricePerDayUnit;
-            decimal adults = pRes.Adults == 1 ? pRes.PricePerDaySingle : pRes.Adults >= 2 ? pRes.PricePerDaySharing * 2 + pRes.PricePerDayExtraAdult * (pRes.Adults - 2) : 0;
-            return adults + pRes.PricePerDayChild1 * pRes.Child1 + pRes.PricePerDayChild2 * pRes.Child2 + pRes.PricePerDayChild3 * pRes.Child3;
+            SdhRate.RateValues v = monthRate(pRes, pNight);
+            int d = pNight.Day - 1;
+            if (v == null)
+                return price(pRes, pRes.PricePerDayUnit, pRes.PricePerDaySingle, pRes.PricePerDaySharing, pRes.PricePerDayExtraAdult, pRes.PricePerDayChild1, pRes.PricePerDayChild2, pRes.PricePerDayChild3);
+            if (v.mRateType == IdhDefaultRates.PerPacker.ePackerUnit)
+                return v.mUnit[d];
+            if (v.mRateType == IdhDefaultRates.PerPacker.ePackerPP)
+                return price(pRes, 0, v.mAdultpp[d], v.mAdultpp[d], v.mAdultpp[d], v.mChild1pp[d], v.mChild2pp[d], v.mChild3pp[d]);
+            return price(pRes, 0, v.mSingle[d], v.mSharing[d], v.mExtraAdult[d], v.mChild1[d], v.mChild2[d], v.mChild3[d]);
+        }
+
+        private static decimal price(SdlReservation pRes, decimal pUnit, decimal pSingle, decimal pSharing, decimal pExtraAdult, decimal pChild1, decimal pChild2, decimal pChild3)
+        {
+            if (pUnit > 0)
+                return pUnit;
+            decimal adults = pRes.Adults == 1 ? pSingle : pRes.Adults >= 2 ? pSharing * 2 + pExtraAdult * (pRes.Adults - 2) : 0;
+            return adults + pChild1 * pRes.Child1 + pChild2 * pRes.Child2 + pChild3 * pRes.Child3;
         }
 
         /// <summary>One accommodation charge a night, with tax and levies.</summary>
         private List<SdlTransaction> accommodationCharges(SdlReservation pRes, int pUserID, float pTax, Levy pLevy1, Levy pLevy2, string pCurrency)
         {
             List<SdlTransaction> charges = new List<SdlTransaction>();
-            decimal price = nightPrice(pRes);
             decimal tax = Convert.ToDecimal(pTax);
             for (DateTime night = pRes.DateArrival.Date; night < pRes.DateDeparture.Date; night = night.AddDays(1))
             {
+                decimal price = nightPrice(pRes, night);
                 SdlTransaction t = new SdlTransaction();
                 t.Row_ReservationID = pRes.Row_ReservationID;
                 t.VenueID = pRes.VenueID;

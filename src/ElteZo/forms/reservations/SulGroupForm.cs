@@ -948,6 +948,26 @@ namespace ElteZo
             this.Cursor = Cursors.Default;
         }
 
+        private void buttonChangeGroupStatus_Click( object sender, System.EventArgs e )
+        {
+            this.saveAll();
+        }
+
+        private void buttonChangeGroupRate_Click( object sender, System.EventArgs e )
+        {
+            this.changeGroupRate( ( (SdlDefault.AppConfig.ComboBoxItem) this.comboBoxRate.SelectedItem ).ID );
+            if ( this.saveAll() )
+            {
+                SD.LITE2WEB.ChargeAccommodation2( mCRS_GroupID, this.IsGuest( this.textBoxBookedBy.Text ),
+                           ! this.IsGuest( this.textBoxPayBy.Text ), SdlDefault.AppConfig.ActiveChannel.IsLiteChannel,
+                           SdlDefault.AppConfig.ActiveVenueID, SdlDefault.AppConfig.ChannelID, SdlCache.ActiveUser.UserID,
+                           SdlCache.GetCommissionTaxPercentage(), SdlCache.GetAccommodationTaxPercentage(),
+                           SdlCache.Levy1Name, SdlCache.Levy2Name,SdlCache.Levy1Percentage, SdlCache.Levy2Percentage, 
+                           SdlCache.Levy1RateType, SdlCache.Levy2RateType, SdlCache.CurrencySymbol );
+            }
+            this.fillGrid();
+        }
+
         private void PopulateRateCombobox()
         {
             comboBoxRate.BeginUpdate();

@@ -1,0 +1,58 @@
+// Stand-in for the CRS web service: groups, a master reservation (whose folio is the group's ID) and its members (see Service.cs).
+using System;
+using System.Collections.Generic;
+using SPMS2CRS;
+
+namespace Lite2Web
+{
+    public partial class Service
+    {
+        /// <summary>The reservations of a group that spans venues of a CRS channel.</summary>
+        public bool LoadGlobalGroup(int pGlobalGroupID, ref byte[] pData)
+        {
+            List<SdlReservation> group = mStore.Reservations.FindAll(r => r.CRS_GlobalGroupID == pGlobalGroupID && pGlobalGroupID > 0).ConvertAll(current);
+            group.Sort((a, b) => a.Row_ReservationID.CompareTo(b.Row_ReservationID));
+            return group.Count > 0 && answer(group, ref pData);
+        }
+
+        public bool LoadGroupResTrans(int pGroupID, ref byte[] pData)
+        {
+            return answer(transactionsOfGroup(pGroupID), ref pData);
+        }
+
+        public bool ChangeDate(int pResID, DateTime pArrival, DateTime pDeparture)
+        {
+            SdlReservation res = findReservation(pResID);
+            if (res == null)
+                return false;
+            res.DateArrival = pArrival;
+            res.DateDeparture = pDeparture;
+            mStore.Save();
+            return true;
+        }
+
+        public bool ChangeRemarks(int pResID, string pRemarks)
+        {
+            SdlReservation res = findReservation(pResID);
+            if (res == null)
+                return false;
+            res.Remarks = pRemarks;
+            mStore.Save();
+            return true;
+        }
+
+        /// <summary>Puts the uninvoiced accommodation charges of the members on the master (pChargeMasterRoom), or back on the member whose room and stay they are.</summary>
+        public bool TransferGroupTransactions(int pGroupID, int pUserID, bool pChargeMasterRoom)
+        {
+            List<SdlReservation> members = mStore.Reservations.FindAll(r => r.CRS_GroupID == pGroupID && pGroupID > 0);
+            foreach (SdlTransaction t in transactionsOfGroup(pGroupID).FindAll(t => t.IsAccommodation && t.InvoiceID <= 0))
+            {
+                SdlReservation owner = members.Find(r => r.ProductID == t.ProductID && r.DateArrival.Date <= t.DateEffective.Date && t.DateEffective.Date < r.DateDeparture.Date);
+                t.Row_ReservationID = pChargeMasterRoom || owner == null ? pGroupID : owner.Row_ReservationID;
+            }
+            members.ForEach(r => r.ChargeMasterRoom = pChargeMasterRoom);
+            mStore.Save();
+            return members.Count > 0;
+        }
+    }
+}

@@ -20,12 +20,11 @@ namespace Lite2Web
                 Group = pRes.GroupName, Arrival = pRes.DateArrival, Departure = pRes.DateDeparture };
         }
 
-        /// <summary>The channel's reservations sent to their venues whose last change the venue has not taken up (WebUpdated false), none held open by a user.</summary>
+        /// <summary>The channel's reservations transmitted (WebUpdated, which a change clears) and not changed since.</summary>
         public bool LoadSyncReservations(int pChannelID, out byte[] pData)
         {
             ArrayList sent = new ArrayList();
-            foreach (SdlReservation res in mStore.Reservations.FindAll(r => !r.WebUpdated && inChannel(r, pChannelID)
-                && !mStore.Locks.Exists(l => l.ReservationID == r.Row_ReservationID)))
+            foreach (SdlReservation res in mStore.Reservations.FindAll(r => r.WebUpdated && inChannel(r, pChannelID)))
                 sent.Add(heldRes(res));
             pData = pack(sent);
             return true;

@@ -17,10 +17,10 @@ namespace ElteZo.Tests
             SdlCache.ActiveUser = DataConverter.Deserialize<SdlUser[]>(data).Single(u => u.UserID == pUserID);
         }
 
-        /// <summary>A reservation saved as the reservation form saves it; pGroupID 0: the master of a new group.</summary>
-        private static int book(int pVenueID, int pRoomID, string pGuest, int pGroupID = -1)
+        /// <summary>A reservation saved as the reservation form saves it; pGroupID 0: the master of a new group; pSent: transmitted.</summary>
+        private static int book(int pVenueID, int pRoomID, string pGuest, int pGroupID = -1, bool pSent = false)
         {
-            SdlReservation res = new SdlReservation { VenueID = pVenueID, ChannelID = AppConfig.ChannelID, ProductID = pRoomID, Adults = 2,
+            SdlReservation res = new SdlReservation { VenueID = pVenueID, ChannelID = AppConfig.ChannelID, ProductID = pRoomID, Adults = 2, WebUpdated = pSent,
                 CRS_GroupID = pGroupID, GroupName = pGroupID >= 0 ? "Smith Tour" : "", DateArrival = DateTime.Today.AddDays(3), DateDeparture = DateTime.Today.AddDays(5) };
             res.addContact(new SdlContact { FirstName = pGuest, LastName = "Smith" });
             int id = -1;
@@ -67,11 +67,9 @@ namespace ElteZo.Tests
                 Dialogs.Named<CheckBox>(form, "checkBoxAllUsers").Checked = true;
                 Assert.Equal(new[] { folio.ToString() }, rows(form, "listViewHeld"));
                 Assert.Equal(new[] { "Dan Agent" }, rows(form, "listViewHeld", 7));
-                Assert.Empty(rows(form, "listViewTransmitted"));
 
                 release(form, folio);
                 Assert.Empty(rows(form, "listViewHeld"));
-                Assert.Equal(new[] { "Jane Smith" }, rows(form, "listViewTransmitted", 2));
             }
         }
 
@@ -101,12 +99,12 @@ namespace ElteZo.Tests
         }
 
         [Fact]
-        public void TransmittedListShowsTheChannelsChangedReservationsAndOpensOne()
+        public void TransmittedListShowsTheChannelsSentReservationsAndOpensOne()
         {
             TestEnv.Start(TestEnv.CrsChannel, TestEnv.CrsVenue);
             logOn(3);
-            int folio = book(3, 10, "Eve"), taken = -1;
-            AppConfig.LITE2WEB.SaveReservation(DataConverter.Serialize(new SdlReservation { VenueID = 2, ProductID = 6, WebUpdated = true }), 3, ref taken);
+            book(2, 6, "Adam");
+            int folio = book(3, 10, "Eve", -1, true);
             int opened = -1;
             SulSynchronise.OpenResFunc open = (id, exists) => opened = id;
             SulSynchronise.callerOpenResFunc += open;

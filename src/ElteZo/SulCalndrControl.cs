@@ -1173,6 +1173,7 @@ namespace ElteZo {
         private int resetDisplayProducts()
         {
             resetDisplayedProductsArray();
+            mRooms = Array.FindAll(mRooms, r => r.VenueID == SdlDefault.AppConfig.ActiveVenueID);
             int ix = 0;
             while (ix < mRooms.Length)
             {

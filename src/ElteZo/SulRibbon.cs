@@ -101,7 +101,7 @@ namespace ElteZo
             {
                 buttonUnAllocated.Dispose();
                 buttonSynchronise.Dispose();
-                buttonSyncStatus.Dispose();
+                buttonSyncStatus.Visible = false;
                 buttonCRSSettings.Text = "Venue Settings";
             }
             else

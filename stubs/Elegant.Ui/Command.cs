@@ -22,12 +22,14 @@ namespace Elegant.Ui
 
         public event CommandExecutedEventHandler Executed;
 
-        /// <summary>Raises Executed of the command named pName, if there is one.</summary>
+        /// <summary>Raises Executed of the command named pName, if there is one, for the handlers of controls not disposed.</summary>
         internal static void Execute(string pName, object pSender)
         {
             Command command;
             if (pName != null && mCommands.TryGetValue(pName, out command) && command.Executed != null)
-                command.Executed(pSender, new CommandExecutedEventArgs());
+                foreach (CommandExecutedEventHandler handler in command.Executed.GetInvocationList())
+                    if (!(handler.Target is System.Windows.Forms.Control && ((System.Windows.Forms.Control)handler.Target).IsDisposed))
+                        handler(pSender, new CommandExecutedEventArgs());
         }
     }
 }

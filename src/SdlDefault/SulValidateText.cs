@@ -79,14 +79,12 @@ namespace SdlDefault
     /// <summary>Sorts a list view by its first column.</summary>
     public class SulListViewSorterClass : System.Collections.IComparer
     {
-        /// <summary>Sorts the items by their text; reorders them itself, as ListView.Sort does nothing before the list's handle exists.</summary>
         public static void SortListView(ListView pListView)
         {
-            ListViewItem[] items = new ListViewItem[pListView.Items.Count];
-            pListView.Items.CopyTo(items, 0);
-            Array.Sort(items, new SulListViewSorterClass().Compare);
-            pListView.Items.Clear();
-            pListView.Items.AddRange(items);
+            IntPtr handle = pListView.Handle; // ListView.Sort does nothing before the list's handle exists
+            pListView.ListViewItemSorter = new SulListViewSorterClass();
+            pListView.Sort();
+            pListView.ListViewItemSorter = null;
         }
 
         public int Compare(object x, object y)

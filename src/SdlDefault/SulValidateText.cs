@@ -79,9 +79,16 @@ namespace SdlDefault
     /// <summary>Sorts a list view by its first column.</summary>
     public class SulListViewSorterClass : System.Collections.IComparer
     {
+        /// <summary>Sorts the items by their text; a list without its handle yet is sorted when it gets it (ListView.Sort does nothing before).</summary>
         public static void SortListView(ListView pListView)
         {
-            IntPtr handle = pListView.Handle; // ListView.Sort does nothing before the list's handle exists
+            if (!pListView.IsHandleCreated)
+            {
+                EventHandler sort = null;
+                sort = delegate { pListView.HandleCreated -= sort; SortListView(pListView); };
+                pListView.HandleCreated += sort;
+                return;
+            }
             pListView.ListViewItemSorter = new SulListViewSorterClass();
             pListView.Sort();
             pListView.ListViewItemSorter = null;

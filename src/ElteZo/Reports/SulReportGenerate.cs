@@ -13,8 +13,8 @@ namespace ElteZo
     public class SulReportGenerate : Form
     {
         private System.ComponentModel.IContainer components;
-        private Label labelStartDate;
-        private Label labelEndDate;
+        private Label label1;
+        private Label label2;
         private DateTimePicker dateTimePickerStartDate;
         private DateTimePicker dateTimePickerEndDate;
         private ComboBox comboBoxStatus;
@@ -87,11 +87,11 @@ namespace ElteZo
             InitializeComponent();
             mKind = kinds[pReport];
             this.Text = mKind.Title;
-            labelStartDate.Text = mKind.Input == Input.Period ? "Start Date :" : mKind.Input == Input.Status ? "Status :"
+            label1.Text = mKind.Input == Input.Period ? "Start Date :" : mKind.Input == Input.Status ? "Status :"
                 : pReport == SulReportsForm.Reports.DepositsDue ? "Due By :" : "Date :";
-            labelStartDate.Visible = mKind.Input != Input.None;
+            label1.Visible = mKind.Input != Input.None;
             dateTimePickerStartDate.Visible = mKind.Input == Input.Day || mKind.Input == Input.Period;
-            labelEndDate.Visible = dateTimePickerEndDate.Visible = mKind.Input == Input.Period;
+            label2.Visible = dateTimePickerEndDate.Visible = mKind.Input == Input.Period;
             comboBoxStatus.Visible = mKind.Input == Input.Status;
             foreach (int status in new[] { ReservationStatus.Provisional, ReservationStatus.Confirmed, ReservationStatus.InHouse, ReservationStatus.ActiveOut, ReservationStatus.CheckedOut })
                 comboBoxStatus.Items.Add(new AppConfig.ComboBoxItem { ID = status, DisplayText = SdlReservation.getStatusTextLong(status) });
@@ -392,8 +392,8 @@ namespace ElteZo
 
         private void InitializeComponent()
         {
-            this.labelStartDate = new Label();
-            this.labelEndDate = new Label();
+            this.label1 = new Label();
+            this.label2 = new Label();
             this.dateTimePickerStartDate = new DateTimePicker();
             this.dateTimePickerEndDate = new DateTimePicker();
             this.comboBoxStatus = new ComboBox();
@@ -401,26 +401,26 @@ namespace ElteZo
             this.buttonClose = new Button();
             this.SuspendLayout();
             //
-            // labelStartDate
+            // label1
             //
-            this.labelStartDate.AutoSize = true;
-            this.labelStartDate.Location = new System.Drawing.Point(12, 15);
-            this.labelStartDate.Name = "labelStartDate";
-            this.labelStartDate.TabIndex = 0;
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(12, 15);
+            this.label1.Name = "label1";
+            this.label1.TabIndex = 0;
             //
-            // labelEndDate
+            // label2
             //
-            this.labelEndDate.AutoSize = true;
-            this.labelEndDate.Location = new System.Drawing.Point(12, 41);
-            this.labelEndDate.Name = "labelEndDate";
-            this.labelEndDate.TabIndex = 1;
-            this.labelEndDate.Text = "End Date :";
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(12, 41);
+            this.label2.Name = "label2";
+            this.label2.TabIndex = 1;
+            this.label2.Text = "End Date :";
             //
             // dateTimePickerStartDate
             //
             this.dateTimePickerStartDate.Location = new System.Drawing.Point(82, 12);
             this.dateTimePickerStartDate.Name = "dateTimePickerStartDate";
-            this.dateTimePickerStartDate.Size = new System.Drawing.Size(140, 20);
+            this.dateTimePickerStartDate.Size = new System.Drawing.Size(200, 20);
             this.dateTimePickerStartDate.TabIndex = 2;
             this.dateTimePickerStartDate.ValueChanged += new EventHandler(this.dateTimePickerStartDate_ValueChanged);
             //
@@ -428,7 +428,7 @@ namespace ElteZo
             //
             this.dateTimePickerEndDate.Location = new System.Drawing.Point(82, 38);
             this.dateTimePickerEndDate.Name = "dateTimePickerEndDate";
-            this.dateTimePickerEndDate.Size = new System.Drawing.Size(140, 20);
+            this.dateTimePickerEndDate.Size = new System.Drawing.Size(200, 20);
             this.dateTimePickerEndDate.TabIndex = 3;
             this.dateTimePickerEndDate.ValueChanged += new EventHandler(this.dateTimePickerEndDate_ValueChanged);
             //
@@ -437,7 +437,7 @@ namespace ElteZo
             this.comboBoxStatus.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBoxStatus.Location = new System.Drawing.Point(82, 12);
             this.comboBoxStatus.Name = "comboBoxStatus";
-            this.comboBoxStatus.Size = new System.Drawing.Size(140, 21);
+            this.comboBoxStatus.Size = new System.Drawing.Size(200, 21);
             this.comboBoxStatus.TabIndex = 4;
             //
             // buttonGenerate
@@ -451,7 +451,7 @@ namespace ElteZo
             //
             // buttonClose
             //
-            this.buttonClose.Location = new System.Drawing.Point(142, 72);
+            this.buttonClose.Location = new System.Drawing.Point(202, 72);
             this.buttonClose.Name = "buttonClose";
             this.buttonClose.Size = new System.Drawing.Size(80, 25);
             this.buttonClose.TabIndex = 6;
@@ -463,14 +463,14 @@ namespace ElteZo
             this.AcceptButton = this.buttonGenerate;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(238, 109);
+            this.ClientSize = new System.Drawing.Size(298, 109);
             this.Controls.Add(this.buttonClose);
             this.Controls.Add(this.buttonGenerate);
             this.Controls.Add(this.comboBoxStatus);
             this.Controls.Add(this.dateTimePickerEndDate);
             this.Controls.Add(this.dateTimePickerStartDate);
-            this.Controls.Add(this.labelEndDate);
-            this.Controls.Add(this.labelStartDate);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.label1);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

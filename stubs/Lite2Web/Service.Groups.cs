@@ -1,5 +1,6 @@
 // Stand-in for the CRS web service: groups, a master reservation (whose folio is the group's ID) and its members (see Service.cs).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using SPMS2CRS;
 
@@ -53,6 +54,33 @@ namespace Lite2Web
             members.ForEach(r => r.ChargeMasterRoom = pChargeMasterRoom);
             mStore.Save();
             return members.Count > 0;
+        }
+
+        /// <summary>The venue's active groups (their masters) staying within a week of the date: an ArrayList of SdlReservation.groupInfo.</summary>
+        public bool LoadGroups(int pVenueID, DateTime pDate, out byte[] pData)
+        {
+            ArrayList groups = new ArrayList();
+            foreach (SdlReservation m in mStore.Reservations.FindAll(r => r.VenueID == pVenueID && r.Row_ReservationID == r.CRS_GroupID && overlaps(r, pDate.AddDays(-7), pDate.AddDays(8))))
+                groups.Add(new SdlReservation.groupInfo { CRS_GroupReservationID = m.CRS_GroupID, CRS_GlobalGroupID = m.CRS_GlobalGroupID, GroupFolio = m.Row_ReservationID,
+                    GroupName = m.GroupName, InternationalGroundHandler = m.InternationalGroundHandler, ReservationStatusID = m.ReservationStatusID, BookedByName = m.BookedByName,
+                    BookedByContactPerson = m.BookedByContactPerson, BookedByTell = m.BookedByTell, PayByName = m.PayByName, ArrivalDate = m.DateArrival, DepartureDate = m.DateDeparture });
+            pData = pack(groups);
+            return true;
+        }
+
+        /// <summary>Saves the reservation into the group its CRS_GroupID names, its uninvoiced accommodation moved to who pays the group
+        /// (the master when the master pays); refused when the group has no active master or the reservation's stay is invoiced.</summary>
+        public bool AddToGroup(byte[] pData, int pUserID)
+        {
+            SdlReservation res = unpack<SdlReservation>(pData), master = findReservation(res.CRS_GroupID);
+            if (master == null || !master.IsActive || master.CRS_GroupID != master.Row_ReservationID || findReservation(res.Row_ReservationID) == null
+                || AccommInvoiced(res.Row_ReservationID, true))
+                return false;
+            res.ChargeMasterRoom = master.ChargeMasterRoom;
+            int id = res.Row_ReservationID;
+            SaveReservation(pack(res), pUserID, ref id);
+            TransferAllTransactions(id, pUserID, res.AccountPays(), true, false, 0, false);
+            return !master.ChargeMasterRoom || TransferGroupTransactions(master.Row_ReservationID, pUserID, true);
         }
     }
 }

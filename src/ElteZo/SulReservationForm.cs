@@ -137,7 +137,7 @@ namespace ElteZo
             dataBuffer = DataConverter.Serialize( mRes );
 
             Int32 newReservationID = -1;
-            if( SdlDefault.AppConfig.LITE2WEB.SaveReservation( dataBuffer, SdlCache.ActiveUser.Held_UserID, out newReservationID ) )
+            if( SdlDefault.AppConfig.LITE2WEB.SaveReservation( dataBuffer, SdlCache.ActiveUser.Held_UserID, ref newReservationID ) )
             {
                 mRes.Row_ReservationID = newReservationID;
                 buttonCancelReservation.Enabled = mRes.Row_ReservationID > 0;
@@ -644,7 +644,7 @@ namespace ElteZo
                     mRes.CancelUser = SdlCache.ActiveUser.DisplayName;
                     mRes.CancelReason = Reasonform.ReasonString;
                     buffer = DataConverter.Serialize( mRes );
-                    if( SdlDefault.AppConfig.LITE2WEB.SaveReservation( buffer, SdlCache.ActiveUser.Held_UserID, out newReservationID ) )
+                    if( SdlDefault.AppConfig.LITE2WEB.SaveReservation( buffer, SdlCache.ActiveUser.Held_UserID, ref newReservationID ) )
                     {
                         //Reverse accomm for non guest
                         loadTransactions();

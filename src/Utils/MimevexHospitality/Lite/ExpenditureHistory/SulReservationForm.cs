@@ -422,7 +422,7 @@ namespace ElteZo
             labelContactText2.Text = SdlCache.ContactText2Label + ":";
             dateTimePickerETA.Text = SdlCache.TimeArrive;
             dateTimePickerETD.Text = SdlCache.TimeDepart;
-            if (mRes.Contacts != null)
+            if (mRes.Contacts != null && mRes.Contacts.Length > 0)
             {
                 if (comboBoxContacText1.Items != null)
                 {

@@ -149,11 +149,12 @@ namespace Lite2Web
             mStore.Transactions.Add(back);
         }
 
-        /// <summary>Reverses the charges (pAllCharges: all of them, else the accommodation) of the reservation, or of the group (pGroup).</summary>
+        /// <summary>Reverses the charges (pAllCharges: all of them, else the accommodation) of the reservation, or of the group (pGroup);
+        /// a cancellation fee stays charged.</summary>
         public bool CancelAllTransactions(int pID, string pReason, int pUserID, bool pAllCharges, bool pGroup)
         {
             foreach (SdlTransaction t in pGroup ? transactionsOfGroup(pID) : transactionsOf(pID))
-                if (!t.IsCancelled && t.IsProduct && (t.IsAccommodation || pAllCharges))
+                if (!t.IsCancelled && t.IsProduct && (t.IsAccommodation || pAllCharges) && t.ProductID != (int)SdlTransaction.SystemProductIDs.Cancellation)
                     reverse(t, pReason, pUserID);
             mStore.Save();
             return true;

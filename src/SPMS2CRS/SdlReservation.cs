@@ -35,7 +35,9 @@ namespace SPMS2CRS
         public string ReservationText1 = "", ReservationText2 = "", ReservationText3 = "", ReservationText4 = "";
         public string Payment1Type = "", Payment2Type = "";
         public decimal PricePerDaySingle, PricePerDaySharing, PricePerDayExtraAdult, PricePerDayChild1, PricePerDayChild2, PricePerDayChild3, PricePerDayUnit;
-        public decimal RatePerNight, BalanceTotal, BalanceGuest, BalanceCompany, Payment1Amount, Payment2Amount;
+        public decimal RatePerNight, BalanceGuest, BalanceCompany, Payment1Amount, Payment2Amount;
+        /// <summary>What the guest and the account owe together.</summary>
+        public decimal BalanceTotal { get { return BalanceGuest + BalanceCompany; } }
         public float DepositPerc;
         public bool IsActive = true, IsInvoiced, ChargeMasterRoom, CRS_MustBeCanceled, WebUpdated, NoMove, NoShow;
         public SdlContact[] Contacts = new SdlContact[0];

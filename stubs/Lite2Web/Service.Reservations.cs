@@ -23,13 +23,8 @@ namespace Lite2Web
             SdlReservation res = unpack<SdlReservation>(pack(pRes));
             for (int i = 0; i < res.Contacts.Length; i++)
                 res.Contacts[i] = mStore.Contacts.Find(c => c.Row_ContactID == res.Contacts[i].Row_ContactID) ?? res.Contacts[i];
-            res.BalanceTotal = 0;
-            res.IsInvoiced = false;
-            foreach (SdlTransaction t in transactionsOf(res.Row_ReservationID))
-            {
-                res.BalanceTotal += t.Amount;
-                res.IsInvoiced |= t.IsAccommodation && t.InvoiceID > 0;
-            }
+            CalcReservationBalance(res.Row_ReservationID, ref res.BalanceGuest, ref res.BalanceCompany);
+            res.IsInvoiced = transactionsOf(res.Row_ReservationID).Exists(t => t.IsAccommodation && t.InvoiceID > 0);
             return res;
         }
 

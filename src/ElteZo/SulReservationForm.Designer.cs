@@ -1117,9 +1117,9 @@ namespace ElteZo
             // 
             // buttonResizeTran
             // 
-            this.buttonResizeTran.Location = new System.Drawing.Point(624, 316);
+            this.buttonResizeTran.Location = new System.Drawing.Point(620, 314);
             this.buttonResizeTran.Name = "buttonResizeTran";
-            this.buttonResizeTran.Size = new System.Drawing.Size(22, 20);
+            this.buttonResizeTran.Size = new System.Drawing.Size(26, 24);
             this.buttonResizeTran.TabIndex = 39;
             this.buttonResizeTran.Text = "+";
             this.buttonResizeTran.UseVisualStyleBackColor = true;
@@ -1226,9 +1226,9 @@ namespace ElteZo
             // 
             // RemSizeButton
             // 
-            this.RemSizeButton.Location = new System.Drawing.Point(621, 579);
+            this.RemSizeButton.Location = new System.Drawing.Point(617, 579);
             this.RemSizeButton.Name = "RemSizeButton";
-            this.RemSizeButton.Size = new System.Drawing.Size(22, 20);
+            this.RemSizeButton.Size = new System.Drawing.Size(26, 24);
             this.RemSizeButton.TabIndex = 50;
             this.RemSizeButton.Text = "+";
             this.RemSizeButton.UseVisualStyleBackColor = true;

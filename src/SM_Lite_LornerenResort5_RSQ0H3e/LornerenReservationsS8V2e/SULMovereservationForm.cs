@@ -453,6 +453,13 @@ namespace ElteZo
 			getAvailableRooms();
 		}
 
+        private void comboBoxVenues_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            mVenueID = ((AppConfig.ComboBoxItem)comboBoxVenues.SelectedItem).ID;
+            if (mEnabled)
+                getAvailableRooms();
+        }
+
         public delegate void AddReservationRefreshFunc(SPMS2CRS.SdlReservation pRes);
         public static event AddReservationRefreshFunc callerAddRefreshFunc;
         #endregion

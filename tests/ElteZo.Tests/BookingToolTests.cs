@@ -1,0 +1,177 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using SdlDefault;
+using SPMS2CRS;
+using Xunit;
+
+namespace ElteZo.Tests
+{
+    /// <summary>Moving, copying and re-instating reservations; quick booking; the new reservation wizard; the reservation search.</summary>
+    public class BookingToolTests
+    {
+        private static readonly DateTime Arrival = DateTime.Today.AddDays(1);
+
+        /// <summary>Starts on the channel as the user, as the log-on does.</summary>
+        internal static void LogOn(int pChannelID, int pVenueID, int pUserID)
+        {
+            TestEnv.Start(pChannelID, pVenueID);
+            byte[] data = null;
+            AppConfig.LITE2WEB.loadAllvenueUsers(pVenueID, ref data);
+            SdlCache.ActiveUser = DataConverter.Deserialize<SdlUser[]>(data).Single(u => u.UserID == pUserID);
+        }
+
+        /// <summary>Books the room for Jane Guest and two adults, two nights from tomorrow at the venue's default rate, and charges it.</summary>
+        internal static int Book(int pProductID, int pProductTypeID, string pRoomAndType)
+        {
+            SdlReservation res = new SdlReservation { VenueID = AppConfig.ActiveVenueID, ChannelID = AppConfig.ChannelID, ProductID = pProductID,
+                ProductTypeID = pProductTypeID, ProductTypeName = pRoomAndType, Adults = 2, DateArrival = Arrival, DateDeparture = Arrival.AddDays(2),
+                RateNameID = SdlCache.DefaultRateNameID, BookedByName = "<Guest>", PayByName = "<Guest>" };
+            res.addContact(new SdlContact { FirstName = "Jane", LastName = "Guest" });
+            int id = -1;
+            string error;
+            AppConfig.LITE2WEB.SaveReservation(DataConverter.Serialize(res), SdlCache.ActiveUser.UserID, ref id);
+            res.Row_ReservationID = id;
+            AppConfig.LITE2WEB.ChargeAccommodation1(DataConverter.Serialize(res), true, false, true, res.VenueID, res.ChannelID, SdlCache.ActiveUser.UserID,
+                0, 0, "", "", 0, 0, 1, 1, "R", out error);
+            return id;
+        }
+
+        internal static SdlReservation Load(int pResID)
+        {
+            byte[] data = null;
+            AppConfig.LITE2WEB.LoadReservation(pResID, ref data);
+            return DataConverter.Deserialize<SdlReservation>(data);
+        }
+
+        internal static SdlTransaction[] Charges(int pResID)
+        {
+            byte[] data = null;
+            AppConfig.LITE2WEB.LoadResTrans(pResID, ref data);
+            return DataConverter.Deserialize<SdlTransaction[]>(data).Where(t => !t.IsCancelled).ToArray();
+        }
+
+        /// <summary>Opens the move form as the calendar does, ticks the room (its list text starts with pRoom), presses its button.</summary>
+        private static SulMoveReservationForm moveTo(int pResID, SulMoveReservationForm.FormType pType, string pRoom, Dialogs pDialogs, int pVenueIndex = -1)
+        {
+            SulMoveReservationForm form = new SulMoveReservationForm(pResID, pType);
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            form.Show();
+            if (pVenueIndex >= 0)
+                Dialogs.Named<ComboBox>(form, "comboBoxVenues").SelectedIndex = pVenueIndex;
+            ListView rooms = Dialogs.Named<ListView>(form, "listViewAvailableRooms");
+            if (pRoom != null)
+                rooms.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith(pRoom + " ")).Checked = true;
+            Dialogs.Click(form, "buttonMove");
+            return form;
+        }
+
+        [Fact]
+        public void MoveToAnotherRoomWithAndWithoutTheTargetRate()
+        {
+            LogOn(TestEnv.LiteChannel, TestEnv.LiteVenue, 1);
+            int id = Book(1, 1, "101 - Standard");
+            int raised = 0;
+            SulMoveReservationForm.AddReservationRefreshFunc count = r => raised++;
+            SulMoveReservationForm.callerAddRefreshFunc += count;
+            try
+            {
+                using (Dialogs d = new Dialogs("OK"))
+                {
+                    SulMoveReservationForm form = moveTo(id, SulMoveReservationForm.FormType.Move, null, d);
+                    Assert.Equal(new[] { "Please select a room to move the reservation to." }, d.Seen);
+                    Assert.DoesNotContain(Dialogs.Named<ListView>(form, "listViewAvailableRooms").Items.Cast<ListViewItem>(), i => i.Text.StartsWith("101 "));
+                    form.Close();
+                }
+                using (Dialogs d = new Dialogs("Yes", "OK"))
+                {
+                    moveTo(id, SulMoveReservationForm.FormType.Move, "201", d);
+                    Assert.Equal("Reservation moved succesfully.", d.Seen[1]);
+                }
+                Assert.Equal(4, Load(id).ProductID);
+                Assert.All(Charges(id), t => Assert.Equal(1600m, t.Amount));
+
+                using (Dialogs d = new Dialogs("No", "OK"))
+                    moveTo(id, SulMoveReservationForm.FormType.Move, "102", d);
+                SdlReservation res = Load(id);
+                Assert.Equal(new[] { 2, 1 }, new[] { res.ProductID, res.ProductTypeID });
+                Assert.Equal(2, Charges(id).Length);
+                Assert.All(Charges(id), t => Assert.True(t.Amount == 1600m && t.ProductID == 2 && t.Comments.Contains("102 - Standard")));
+                Assert.Equal(2, raised);
+            }
+            finally
+            {
+                SulMoveReservationForm.callerAddRefreshFunc -= count;
+            }
+        }
+
+        [Fact]
+        public void CopyMakesANewChargedReservation()
+        {
+            LogOn(TestEnv.LiteChannel, TestEnv.LiteVenue, 1);
+            int id = Book(1, 1, "101 - Standard");
+            using (Dialogs d = new Dialogs("OK"))
+            {
+                moveTo(id, SulMoveReservationForm.FormType.Copy, "202", d);
+                Assert.Equal(new[] { "Reservation copied succesfully." }, d.Seen);
+            }
+            SdlReservation copy = Load(id + 1);
+            Assert.Equal(new[] { 5, 2 }, new[] { copy.ProductID, copy.ProductTypeID });
+            Assert.Equal("Guest", copy.GetMainContact().LastName);
+            Assert.Equal(new[] { 1600m, 1600m }, Charges(copy.Row_ReservationID).Select(t => t.Amount));
+            Assert.Equal(1, Load(id).ProductID);
+        }
+
+        [Fact]
+        public void MoveToAnotherVenueCancelsTheOriginalAndBooksThere()
+        {
+            LogOn(TestEnv.CrsChannel, TestEnv.CrsVenue, 3);
+            int id = Book(6, 3, "S1 - Sea View");
+            string raised = null;
+            SulMoveReservationForm.AddReservationRefreshFunc keep = r => raised = r.Row_ReservationID + " " + r.IsActive;
+            SulMoveReservationForm.callerAddRefreshFunc += keep;
+            try
+            {
+                using (Dialogs d = new Dialogs("No", "OK"))
+                {
+                    moveTo(id, SulMoveReservationForm.FormType.Move, "C2", d, 1);
+                    Assert.Equal("Reservation moved succesfully.", d.Seen[1]);
+                }
+            }
+            finally
+            {
+                SulMoveReservationForm.callerAddRefreshFunc -= keep;
+            }
+            SdlReservation old = Load(id), moved = Load(id + 1);
+            Assert.False(old.IsActive);
+            Assert.Equal("Moved reservation to other venue", old.CancelReason);
+            Assert.Equal(id + " False", raised);
+            Assert.Equal(new[] { 3, 11 }, new[] { moved.VenueID, moved.ProductID });
+            Assert.True(moved.IsActive);
+            Assert.Equal("Guest", moved.GetMainContact().LastName);
+        }
+
+        [Fact]
+        public void ReInstateACancelledReservation()
+        {
+            LogOn(TestEnv.LiteChannel, TestEnv.LiteVenue, 1);
+            int id = Book(3, 1, "103 - Standard");
+            SdlReservation res = Load(id);
+            res.IsActive = false;
+            res.CancelReason = "Guest fell ill";
+            AppConfig.LITE2WEB.SaveReservation(DataConverter.Serialize(res), 1, ref id);
+            AppConfig.LITE2WEB.CancelAllTransactions(id, "Guest fell ill", 1, true, false);
+            Assert.Empty(Charges(id));
+
+            using (Dialogs d = new Dialogs("OK"))
+            {
+                moveTo(id, SulMoveReservationForm.FormType.ReInstateCancelled, "103", d);
+                Assert.Equal(new[] { "Reservation re-instated succesfully." }, d.Seen);
+            }
+            res = Load(id);
+            Assert.True(res.IsActive);
+            Assert.Equal("", res.CancelReason);
+            Assert.Equal(new[] { 1300m, 1300m }, Charges(id).Select(t => t.Amount));
+        }
+    }
+}

@@ -59,11 +59,12 @@ namespace Lite2Web
             return true;
         }
 
-        /// <summary>Fills the reservation's prices with the rate's values for its room type on its arrival day.</summary>
+        /// <summary>Fills the reservation's prices with the rate's values for its room type (or its room's) on its arrival day.</summary>
         public bool SetRateValues(ref byte[] pData, int pRateNameID)
         {
             SdlReservation res = unpack<SdlReservation>(pData);
-            SdhRate.RateValues v = mStore.MonthRates.Find(r => r.mRateNameID == pRateNameID && r.mProductTypeID == res.ProductTypeID
+            int type = res.ProductTypeID > 0 ? res.ProductTypeID : GetProductTypeID(res.VenueID, res.ProductID);
+            SdhRate.RateValues v = mStore.MonthRates.Find(r => r.mRateNameID == pRateNameID && r.mProductTypeID == type
                 && r.mMonth == res.DateArrival.Month && r.mYear == res.DateArrival.Year);
             if (v == null)
                 return false;

@@ -827,6 +827,39 @@ namespace ElteZo
         }
 
        
+        private void applyRate()
+        {
+            byte[] myBytes;
+            mRateNameID = comboBoxRate.SelectedItem == null ? -1 : ((AppConfig.ComboBoxItem)comboBoxRate.SelectedItem).ID;
+            mRate = mRateNameID > 0 && AppConfig.LITE2WEB.DownloadVenueMonthRates(AppConfig.ActiveVenueID, AppConfig.ChannelID, dateTimePickerArrivalDate.Value.Month,
+                dateTimePickerArrivalDate.Value.Year, mRateNameID, out myBytes) ? DataConverter.Deserialize<SdhRate>(myBytes) : new SdhRate();
+        }
+
+        private void comboBoxNights_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            dateTimePickerDepartureDate.Value = dateTimePickerArrivalDate.Value.Date.AddDays(((AppConfig.ComboBoxItem)comboBoxNights.SelectedItem).ID);
+        }
+
+        private void dateTimePickerArrivalDate_ValueChanged(object sender, EventArgs e)
+        {
+            if (allowEvents)
+                comboBoxNights_SelectedIndexChanged(sender, e);
+        }
+
+        private void dateTimePickerDepartureDate_ValueChanged(object sender, EventArgs e)
+        {
+            if (!allowEvents)
+                return;
+            int myNights = (dateTimePickerDepartureDate.Value.Date - dateTimePickerArrivalDate.Value.Date).Days;
+            if (myNights < 1 || myNights > comboBoxNights.Items.Count)
+                comboBoxNights_SelectedIndexChanged(sender, e);
+            else
+            {
+                comboBoxNights.SelectedIndex = myNights - 1;
+                loadAvailableRooms();
+            }
+        }
+
         private void updateTotals()
         {
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using SdlDefault;
@@ -172,6 +173,95 @@ namespace ElteZo.Tests
             Assert.True(res.IsActive);
             Assert.Equal("", res.CancelReason);
             Assert.Equal(new[] { 1300m, 1300m }, Charges(id).Select(t => t.Amount));
+        }
+
+        private static Action<Form> guest(string pLastName)
+        {
+            return f => { Dialogs.Named<TextBox>(f, "textBoxLastName").Text = pLastName; Dialogs.Press(f, "OK"); };
+        }
+
+        [Fact]
+        public void QuickBookingTotalsTwoRoomsAndSavesThemThroughTheWizard()
+        {
+            LogOn(TestEnv.LiteChannel, TestEnv.LiteVenue, 1);
+            string events = "";
+            SulNewReservationWizzard.AddReservationFunc added = r => events += "added " + r.Row_ReservationID + ";";
+            SulNewReservationWizzard.RefreshFunc refreshed = () => { events += "refresh"; return true; };
+            SulNewReservationWizzard.callerAddReservationFunc += added;
+            SulNewReservationWizzard.callerRefreshFunc += refreshed;
+            try
+            {
+                QuickBook form = new QuickBook();
+                form.Show();
+                Dialogs.Named<ComboBox>(form, "comboBoxNights").SelectedIndex = 1;
+                Assert.Equal(DateTime.Today.AddDays(2), Dialogs.Named<DateTimePicker>(form, "dateTimePickerDepartureDate").Value);
+                System.Data.DataTable types = ((System.Data.DataView)Dialogs.Named<DataGrid>(form, "AvailDatagrid").DataSource).Table;
+                Assert.Equal(new object[] { "Standard", 3 }, new[] { types.Rows[0]["Type"], types.Rows[0]["Available"] });
+                types.Rows[0]["Qty"] = 2;
+                Dialogs.Click(form, "buttonRefreshTotal");
+                Assert.Equal("R 5200.00", Dialogs.Named<TextBox>(form, "textBoxTotal").Text);
+
+                using (new Dialogs((Action<Form>)(f => { Dialogs.Named<TextBox>(f, "textBoxSharing").Text = "500"; Dialogs.Press(f, "OK"); })))
+                    Dialogs.Click(form, "buttonCustom");
+                Assert.Equal("R 4000.00", Dialogs.Named<TextBox>(form, "textBoxTotal").Text);
+
+                // The quick booking leaves its dialogs undisposed: they are disposed here, or their finalizers fail when the test run ends.
+                List<Form> dialogs = new List<Form>();
+                Func<Action<Form>, Action<Form>> keep = a => f => { dialogs.Insert(0, f); a(f); };
+                using (Dialogs d = new Dialogs(keep(guest("Smith")), keep(f => Dialogs.Press(f, "Finish")), keep(f => Dialogs.Press(f, "OK"))))
+                {
+                    Dialogs.Click(form, "buttonBook");
+                    Assert.Equal("2 reservations saved as group 1 (Smith).", d.Seen[2]);
+                }
+                dialogs.ForEach(f => f.Dispose());
+                form.Close();
+            }
+            finally
+            {
+                SulNewReservationWizzard.callerAddReservationFunc -= added;
+                SulNewReservationWizzard.callerRefreshFunc -= refreshed;
+            }
+            Assert.Equal("added 1;added 2;refresh", events);
+            foreach (int id in new[] { 1, 2 })
+            {
+                SdlReservation res = Load(id);
+                Assert.Equal(new[] { id, 1, -1 }, new[] { res.ProductID, res.CRS_GroupID, res.RateNameID });
+                Assert.Equal("Smith", res.GetMainContact().LastName);
+                Assert.Equal(new[] { 1000m, 1000m }, Charges(id).Select(t => t.Amount));
+            }
+        }
+
+        [Fact]
+        public void WizardFromTheRibbonBooksOneRoomAtTheRate()
+        {
+            LogOn(TestEnv.LiteChannel, TestEnv.LiteVenue, 1);
+            SulNewReservationWizzard form = new SulNewReservationWizzard();
+            form.Show();
+            DataGridView rooms = Dialogs.Named<DataGridView>(form, "dataGridViewRooms");
+            Assert.Equal(new[] { "101 - Standard", "102 - Standard", "103 - Standard", "201 - Family", "202 - Family" },
+                rooms.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+            using (Dialogs d = new Dialogs("OK", "OK", guest("Lopez"), "OK"))
+            {
+                Dialogs.Click(form, "buttonFinish");
+                rooms.Rows[3].Cells[0].Value = true;
+                Dialogs.Click(form, "buttonFinish");
+                Dialogs.Click(form, "buttonGuest");
+                rooms.Rows[3].Cells[2].Value = (short)0;
+                Dialogs.Click(form, "buttonFinish");
+                Assert.Equal(new[] { "Please select at least one room !", "Please choose the guest !", "Contact", "Number of guests are zero in some reservations !" }, d.Seen);
+            }
+            rooms.Rows[3].Cells[2].Value = (short)3;
+            rooms.Rows[3].Cells[3].Value = (short)1;
+            Dialogs.Named<ComboBox>(form, "comboBoxStatus").SelectedIndex = 1;
+            using (Dialogs d = new Dialogs("OK"))
+            {
+                Dialogs.Click(form, "buttonFinish");
+                Assert.Equal(new[] { "Reservation 1 saved." }, d.Seen);
+            }
+            SdlReservation res = Load(1);
+            Assert.Equal(new[] { 4, -1, 1, ReservationStatus.Confirmed, 3, 1 }, new[] { res.ProductID, res.CRS_GroupID, res.RateNameID, res.ReservationStatusID, res.Adults, res.Child1 });
+            Assert.Equal("Lopez", res.GetMainContact().LastName);
+            Assert.Equal(new[] { 2200m }, Charges(1).Select(t => t.Amount));
         }
     }
 }

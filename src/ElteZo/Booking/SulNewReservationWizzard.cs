@@ -134,12 +134,12 @@ namespace ElteZo
 
 		private void buttonGuest_Click(object sender, EventArgs e)
 		{
-			SulSearchContactForm form = new SulSearchContactForm(mContact.Row_ContactID, -1);
-			if (form.ShowDialog(this) == DialogResult.OK)
-			{
-				mContact = form.Contact;
-				textBoxGuest.Text = mContact.getDisplayName();
-			}
+			using (SulSearchContactForm form = new SulSearchContactForm(mContact.Row_ContactID, -1))
+				if (form.ShowDialog(this) == DialogResult.OK)
+				{
+					mContact = form.Contact;
+					textBoxGuest.Text = mContact.getDisplayName();
+				}
 		}
 
 		private static bool isGuest(string pAccount)

@@ -2872,6 +2872,11 @@ namespace ElteZo
             return true;
         }
 
+        private void comboBoxRate_SelectedIndexChanged_1(object sender, EventArgs e)
+        {
+            changeRate(((SdlDefault.AppConfig.ComboBoxItem)comboBoxRate.SelectedItem).ID, false, true);
+        }
+
         private void GroupNameTextBox_Leave(object sender, EventArgs e)
         {
             mQuote.GroupName = GroupNameTextBox.Text;

@@ -22,13 +22,13 @@ namespace ElteZo.Tests
             SdlCache.ActiveUser = DataConverter.Deserialize<SdlUser[]>(data).Single(u => u.UserID == pUserID);
         }
 
-        /// <summary>Books the room for Jane Guest and two adults, two nights from tomorrow at the venue's default rate, and charges it.</summary>
-        internal static int Book(int pProductID, int pProductTypeID, string pRoomAndType)
+        /// <summary>Books the room for Jane (Guest) and two adults, two nights from tomorrow at the venue's default rate, and charges it.</summary>
+        internal static int Book(int pProductID, int pProductTypeID, string pRoomAndType, string pLastName = "Guest")
         {
             SdlReservation res = new SdlReservation { VenueID = AppConfig.ActiveVenueID, ChannelID = AppConfig.ChannelID, ProductID = pProductID,
                 ProductTypeID = pProductTypeID, ProductTypeName = pRoomAndType, Adults = 2, DateArrival = Arrival, DateDeparture = Arrival.AddDays(2),
                 RateNameID = SdlCache.DefaultRateNameID, BookedByName = "<Guest>", PayByName = "<Guest>" };
-            res.addContact(new SdlContact { FirstName = "Jane", LastName = "Guest" });
+            res.addContact(new SdlContact { FirstName = "Jane", LastName = pLastName });
             int id = -1;
             string error;
             AppConfig.LITE2WEB.SaveReservation(DataConverter.Serialize(res), SdlCache.ActiveUser.UserID, ref id);
@@ -164,11 +164,24 @@ namespace ElteZo.Tests
             AppConfig.LITE2WEB.CancelAllTransactions(id, "Guest fell ill", 1, true, false);
             Assert.Empty(Charges(id));
 
-            using (Dialogs d = new Dialogs("OK"))
+            SulSearchReservations search = new SulSearchReservations(true);
+            search.Show();
+            Dialogs.Click(search, "buttonFind");
+            ListView found = Dialogs.Named<ListView>(search, "listViewReservations");
+            Assert.Equal(new[] { id.ToString(), "Jane Guest", "Guest fell ill" }, new[] { 0, 2, 6 }.Select(i => found.Items[0].SubItems[i].Text));
+            found.Items[0].Selected = true;
+            Action<Form> reInstate = f =>
             {
-                moveTo(id, SulMoveReservationForm.FormType.ReInstateCancelled, "103", d);
-                Assert.Equal(new[] { "Reservation re-instated succesfully." }, d.Seen);
+                Dialogs.Named<ListView>(f, "listViewAvailableRooms").Items.Cast<ListViewItem>().First(i => i.Text.StartsWith("103 ")).Checked = true;
+                Dialogs.Press(f, "Re-instate");
+            };
+            using (Dialogs d = new Dialogs(reInstate, "OK"))
+            {
+                Dialogs.Click(search, "buttonReInstate");
+                Assert.Equal(new[] { "Move Reservation", "Reservation re-instated succesfully." }, d.Seen);
             }
+            Assert.Empty(found.Items);
+            search.Close();
             res = Load(id);
             Assert.True(res.IsActive);
             Assert.Equal("", res.CancelReason);
@@ -262,6 +275,45 @@ namespace ElteZo.Tests
             Assert.Equal(new[] { 4, -1, 1, ReservationStatus.Confirmed, 3, 1 }, new[] { res.ProductID, res.CRS_GroupID, res.RateNameID, res.ReservationStatusID, res.Adults, res.Child1 });
             Assert.Equal("Lopez", res.GetMainContact().LastName);
             Assert.Equal(new[] { 2200m }, Charges(1).Select(t => t.Amount));
+        }
+
+        [Fact]
+        public void SearchByGuestNameOrFolioAndOpenAtItsVenue()
+        {
+            LogOn(TestEnv.CrsChannel, TestEnv.CrsVenue, 3);
+            Book(6, 3, "S1 - Sea View");
+            SdlCache.SetActiveVenue(3);
+            Book(10, 5, "C1 - Chalet", "Miller");
+            SdlCache.SetActiveVenue(TestEnv.CrsVenue);
+            int changedTo = -1;
+            SulSearchReservations.changeVenueFunc calendar = v => { changedTo = v; SdlCache.SetActiveVenue(v); };
+            SulSearchReservations.callerChangeVenueFunc += calendar;
+            try
+            {
+                SulSearchReservations form = new SulSearchReservations(false);
+                form.Show();
+                ListView found = Dialogs.Named<ListView>(form, "listViewReservations");
+                Dialogs.Named<TextBox>(form, "textBoxName").Text = "mill";
+                Dialogs.Click(form, "buttonFind");
+                Assert.Equal(new[] { "2", "Lordalia Mountain Inn", "Jane Miller", "C1 - Chalet" }, found.Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(4)).Select(s => s.Text));
+                found.Items[0].Selected = true;
+                using (Dialogs d = new Dialogs())
+                {
+                    Dialogs.Click(form, "buttonOpen");
+                    Assert.StartsWith("Reservation Details - Folio #2 - Jane Miller", d.Seen[0]);
+                }
+                Assert.Equal(3, changedTo);
+
+                Dialogs.Named<TextBox>(form, "textBoxName").Text = "";
+                Dialogs.Named<TextBox>(form, "textBoxFolio").Text = "1";
+                Dialogs.Click(form, "buttonFind");
+                Assert.Equal(new[] { "1 Jane Guest" }, found.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text));
+                form.Close();
+            }
+            finally
+            {
+                SulSearchReservations.callerChangeVenueFunc -= calendar;
+            }
         }
     }
 }

@@ -35,9 +35,10 @@ namespace ElteZo.Tests
             Dialogs.Press(form, "OK");
 
             Assert.True(form.IsDisposed);
-            Assert.Equal(new[] { 0m, 900m, 650m, 0m }, new[] { form.customRate.UnitPrice, form.customRate.SingleAdualPrice, form.customRate.SharingPrice, form.customRate.Child1Price });
-            Assert.True(form.customRate.NoChargeChild1);
-            Assert.False(form.customRate.ChargeMasterRoom);
+            rate = form.customRate;
+            Assert.Equal(new[] { 0m, 900m, 650m, 0m }, new[] { rate.UnitPrice, rate.SingleAdualPrice, rate.SharingPrice, rate.Child1Price });
+            Assert.True(rate.NoChargeChild1);
+            Assert.False(rate.ChargeMasterRoom);
         }
 
         /// <summary>Works the new waitlist entry as a user would: guest, one room and its guests, OK, Cancel.</summary>

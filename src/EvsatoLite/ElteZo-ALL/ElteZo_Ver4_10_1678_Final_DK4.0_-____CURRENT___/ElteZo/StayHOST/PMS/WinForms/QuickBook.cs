@@ -165,7 +165,6 @@ namespace ElteZo
 
         private void packDataGrid()
         {
-            AvailDatagrid.DataSource = null;
             AvailDatagrid.DataBindings.Clear();
             mDataView = new System.Data.DataView();
             mDataTable = new System.Data.DataTable();

@@ -28,7 +28,7 @@ namespace SPMS2CRS
         public string UserText1 { get; set; } = "";
         public string UserText2 { get; set; } = "";
         public string SpecialRequirements { get; set; } = "";
-        public DateTime BirthDate { get; set; } = DateTime.Today;
+        public DateTime BirthDate { get; set; } = System.Data.SqlTypes.SqlDateTime.MinValue.Value;
         public DateTime AnniversaryDate { get; set; } = DateTime.Today;
         public string CCardHolderName { get; set; } = "";
         public string CCardNumber { get; set; } = "";

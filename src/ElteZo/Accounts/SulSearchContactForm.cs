@@ -7,7 +7,7 @@ namespace ElteZo
 {
     /// <summary>
     /// Finds a contact by name, or edits or creates one (for an account when an account ID is given).
-    /// OK saves it and gives it in Contact; Cancel gives Abort and a blank Contact.
+    /// OK saves it and gives it in Contact; Cancel or closing gives Abort and a blank Contact.
     /// </summary>
     public partial class SulSearchContactForm : Form
     {
@@ -125,6 +125,13 @@ namespace ElteZo
         {
             mContact = new SdlContact();
             this.DialogResult = DialogResult.Abort;
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (this.DialogResult != DialogResult.OK)
+                buttonCancel_Click(this, e);
+            base.OnFormClosing(e);
         }
     }
 }

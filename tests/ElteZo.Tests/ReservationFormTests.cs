@@ -99,6 +99,27 @@ namespace ElteZo.Tests
         }
 
         [Fact]
+        public void AddedGuestHasNoBirthDateAndAClosedContactWindowAddsNone()
+        {
+            using (SulReservationForm form = saved())
+            {
+                using (new Dialogs(fill("textBoxFirstName", "Clara", "textBoxLastName", "Second")))
+                    Dialogs.Click(form, "buttonAddGuest");
+                using (new Dialogs())
+                    Dialogs.Click(form, "buttonAddGuest");
+                ListView guests = Dialogs.Named<ListView>(form, "listView1");
+                guests.Items[1].Selected = true;
+                Dialogs.Click(form, "buttonSave");
+
+                Assert.Equal(2, guests.Items.Count);
+                Assert.False(Dialogs.Named<DateTimePicker>(form, "dateTimePickerDateOfBirth").Checked);
+                byte[] data = null;
+                AppConfig.LITE2WEB.LoadReservation(form.Reservation.Row_ReservationID, ref data);
+                Assert.Equal(System.Data.SqlTypes.SqlDateTime.MinValue.Value, DataConverter.Deserialize<SdlReservation>(data).Contacts.Single(c => c.FirstName == "Clara").BirthDate);
+            }
+        }
+
+        [Fact]
         public void SaveIsRefusedWithoutPaxStatusGuestOrAFreeRoom()
         {
             using (SulReservationForm form = open())

@@ -17,19 +17,14 @@ namespace ElteZo.Tests
             SdlCache.ActiveUser = DataConverter.Deserialize<SdlUser[]>(data).Single(u => u.UserID == pUserID);
         }
 
-        /// <summary>A reservation saved as the reservation form saves it; pGroupID 0: the master of a new group; pSent: transmitted.</summary>
-        private static int book(int pVenueID, int pRoomID, string pGuest, int pGroupID = -1, bool pSent = false)
+        /// <summary>A reservation saved as the reservation form saves it, in the group pGroupID.</summary>
+        private static int book(int pVenueID, int pRoomID, string pGuest, int pGroupID = -1)
         {
-            SdlReservation res = new SdlReservation { VenueID = pVenueID, ChannelID = AppConfig.ChannelID, ProductID = pRoomID, Adults = 2, WebUpdated = pSent,
-                CRS_GroupID = pGroupID, GroupName = pGroupID >= 0 ? "Smith Tour" : "", DateArrival = DateTime.Today.AddDays(3), DateDeparture = DateTime.Today.AddDays(5) };
+            SdlReservation res = new SdlReservation { VenueID = pVenueID, ChannelID = AppConfig.ChannelID, ProductID = pRoomID, Adults = 2,
+                CRS_GroupID = pGroupID, GroupName = pGroupID > 0 ? "Smith Tour" : "", DateArrival = DateTime.Today.AddDays(3), DateDeparture = DateTime.Today.AddDays(5) };
             res.addContact(new SdlContact { FirstName = pGuest, LastName = "Smith" });
             int id = -1;
             AppConfig.LITE2WEB.SaveReservation(DataConverter.Serialize(res), 3, ref id);
-            if (pGroupID == 0)
-            {
-                res.Row_ReservationID = res.CRS_GroupID = id;
-                AppConfig.LITE2WEB.SaveReservation(DataConverter.Serialize(res), 3, ref id);
-            }
             return id;
         }
 
@@ -78,7 +73,8 @@ namespace ElteZo.Tests
         {
             TestEnv.Start(TestEnv.CrsChannel, TestEnv.CrsVenue);
             logOn(4);
-            int master = book(2, 6, "Peter", 0);
+            int master = book(2, 6, "Peter");
+            AppConfig.LITE2WEB.ConvertToGroup(master, "Smith Tour");
             int member = book(2, 8, "Tom", master);
             hold(master, 4);
             hold(member, 4);
@@ -104,7 +100,8 @@ namespace ElteZo.Tests
             TestEnv.Start(TestEnv.CrsChannel, TestEnv.CrsVenue);
             logOn(3);
             book(2, 6, "Adam");
-            int folio = book(3, 10, "Eve", -1, true);
+            int folio = book(3, 10, "Eve");
+            AppConfig.LITE2WEB.TransmitReservations(3);
             int opened = -1;
             SulSynchronise.OpenResFunc open = (id, exists) => opened = id;
             SulSynchronise.callerOpenResFunc += open;
@@ -125,6 +122,108 @@ namespace ElteZo.Tests
             finally
             {
                 SulSynchronise.callerOpenResFunc -= open;
+            }
+        }
+
+        [Fact]
+        public void UnallocatedReservationIsOpenedAndGivenARoomAtItsVenue()
+        {
+            TestEnv.Start(TestEnv.CrsChannel, TestEnv.CrsVenue);
+            logOn(3);
+            book(2, 6, "Roomed");
+            int folio = book(3, -1, "Waiting");
+            byte[] data = null;
+            AppConfig.LITE2WEB.LoadReservation(folio, ref data);
+            SdlReservation res = DataConverter.Deserialize<SdlReservation>(data);
+            res.ProductTypeID = 5;
+            AppConfig.LITE2WEB.SaveReservation(DataConverter.Serialize(res), 3, ref folio);
+            using (SulTempBook form = new SulTempBook())
+            {
+                form.Show();
+                ListView list = Dialogs.Named<ListView>(form, "listViewReservations");
+                Assert.Equal(new[] { folio.ToString() }, rows(form, "listViewReservations"));
+                list.Items[0].Selected = true;
+                using (Dialogs d = new Dialogs())
+                {
+                    Dialogs.Click(form, "buttonOpen");
+                    Assert.StartsWith("Reservation Details - Folio #" + folio + " - Waiting Smith", d.Seen.Single());
+                }
+                list.Items[0].Selected = true;
+                Action<Form> allocate = f =>
+                {
+                    Assert.Equal(new[] { "C1 - Chalet", "C2 - Chalet" }, rows(f, "listViewAvailableRooms"));
+                    Dialogs.Named<ListView>(f, "listViewAvailableRooms").Items[1].Checked = true;
+                    Dialogs.Click(f, "buttonMove");
+                };
+                using (Dialogs d = new Dialogs(allocate, "OK"))
+                {
+                    Dialogs.Click(form, "buttonAllocate");
+                    Assert.Equal(new[] { "Move Reservation", "Reservation moved succesfully." }, d.Seen);
+                }
+                Assert.Empty(list.Items);
+            }
+            AppConfig.LITE2WEB.LoadReservation(folio, ref data);
+            res = DataConverter.Deserialize<SdlReservation>(data);
+            Assert.Equal(new[] { 3, 11, 5 }, new[] { res.VenueID, res.ProductID, res.ProductTypeID });
+            Assert.Equal(TestEnv.CrsVenue, AppConfig.ActiveVenueID);
+        }
+
+        private static SulBookAtVenueSearch bookAtVenue(params string[] pRooms)
+        {
+            SulBookAtVenueSearch form = new SulBookAtVenueSearch();
+            form.Show();
+            Dialogs.Named<DateTimePicker>(form, "dateTimePickerArrival").Value = DateTime.Today.AddDays(3);
+            Dialogs.Named<DateTimePicker>(form, "dateTimePickerDeparture").Value = DateTime.Today.AddDays(5);
+            Dialogs.Named<NumericUpDown>(form, "numericUpDownAdults").Value = 3;
+            Dialogs.Click(form, "buttonSearch");
+            foreach (ListViewItem room in Dialogs.Named<ListView>(form, "listViewRooms").Items)
+                room.Checked = pRooms.Contains(room.SubItems[1].Text);
+            return form;
+        }
+
+        [Fact]
+        public void BookingAtTheSecondVenueGoesThroughTheWizardToThatVenue()
+        {
+            TestEnv.Start(TestEnv.CrsChannel, TestEnv.CrsVenue);
+            logOn(4);
+            using (SulBookAtVenueSearch form = bookAtVenue("C2"))
+            {
+                Assert.Equal(new[] { "S1", "S2", "S3", "Suite1", "C1", "C2" }, rows(form, "listViewRooms", 1));
+                Action<Form> guest = f =>
+                {
+                    Dialogs.Named<TextBox>(f, "textBoxLastName").Text = "Hill";
+                    Dialogs.Click(f, "buttonOK");
+                };
+                using (Dialogs d = new Dialogs(guest, (Action<Form>)(f => Dialogs.Click(f, "buttonFinish")), "OK"))
+                {
+                    Dialogs.Click(form, "buttonBook");
+                    Assert.Equal(new[] { "Contact", "New Reservation", "Reservation 1 saved." }, d.Seen);
+                }
+                Assert.Equal(new[] { "S1", "S2", "S3", "Suite1", "C1" }, rows(form, "listViewRooms", 1));
+            }
+            byte[] data = null;
+            AppConfig.LITE2WEB.LoadReservation(1, ref data);
+            SdlReservation res = DataConverter.Deserialize<SdlReservation>(data);
+            Assert.Equal(new[] { 3, 11, 3, 4 }, new[] { res.VenueID, res.ProductID, res.Adults, res.RateNameID });
+            Assert.Equal("Hill", res.GetMainContact().LastName);
+            Assert.Equal(3000, res.BalanceTotal);
+            Assert.Equal(TestEnv.CrsVenue, AppConfig.ActiveVenueID);
+        }
+
+        [Fact]
+        public void BookingAtVenuesRefusesNoRoomsRoomsAtTwoVenuesAndNoGuest()
+        {
+            TestEnv.Start(TestEnv.CrsChannel, TestEnv.CrsVenue);
+            logOn(4);
+            using (Dialogs d = new Dialogs("OK", "OK", (Action<Form>)(f => Dialogs.Click(f, "buttonCancel")), "OK"))
+            {
+                using (SulBookAtVenueSearch form = bookAtVenue())
+                    Dialogs.Click(form, "buttonBook");
+                using (SulBookAtVenueSearch form = bookAtVenue("S1", "C1"))
+                    Dialogs.Click(form, "buttonBook");
+                using (SulBookAtVenueSearch form = bookAtVenue("S1"))
+                    Dialogs.Click(form, "buttonBook");
+                Assert.Equal(new[] { "At least one room must be selected !", "Please choose rooms at one venue only !", "Contact", "A contact must be specified !" }, d.Seen);
             }
         }
 

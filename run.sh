@@ -3,8 +3,4 @@
 set -u
 cd "$(dirname "$0")"
 dotnet build src/ElteZo.csproj -nologo -v quiet || exit 1
-if [ ! -f src/bin/Debug/net48/ElteZo.exe ]; then
-    echo "The program has no start yet: src/ElteZo.csproj builds a library until Program.Main lands."
-    exit 1
-fi
 exec mono src/bin/Debug/net48/ElteZo.exe "$@"

@@ -1,0 +1,31 @@
+using System;
+using System.Windows.Forms;
+using SdlDefault;
+
+namespace ElteZo
+{
+	/// <summary>
+	/// The program's start: the settings, the log-on, then the main window until the user logs off or closes it.
+	/// </summary>
+	public static class Program
+	{
+		[STAThread]
+		public static void Main()
+		{
+			Application.EnableVisualStyles();
+			if (!AppConfig.Initialise())
+			{
+				MessageBox.Show("Could not load the channel and venue of the settings !", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			SulMainForm main;
+			do
+			{
+				if (new SulLogOn().ShowDialog() != DialogResult.OK)
+					return;
+				main = new SulMainForm();
+				Application.Run(main);
+			} while (main.LoggedOff);
+		}
+	}
+}

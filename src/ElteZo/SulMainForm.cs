@@ -58,18 +58,20 @@ namespace ElteZo
 			this.ResumeLayout(false);
 		}
 
-		protected override void OnFormClosed(FormClosedEventArgs e)
+		protected override void Dispose(bool disposing)
 		{
-			SulRibbon.OpenSearchResForm -= openSearchReservations;
-			SulRibbon.OpenSearchContactForm -= openSearchContact;
-			SulRibbon.printCalander -= Calendar.SulCalndr_PrintScreen;
-			SulRibbon.callerclickFunctionLogOff -= logOff;
-			SulCalndrControl.callerClickFunc -= newReservation;
-			SulCalndrControl.callerOpenResFunc -= openReservation;
-			SulGroupForm.callerOpenResFunc -= openReservation;
-			SulSynchronise.callerOpenResFunc -= openReservation;
-			Calendar.SuhCalndrDeactivate();
-			base.OnFormClosed(e);
+			if (disposing)
+			{
+				SulRibbon.OpenSearchResForm -= openSearchReservations;
+				SulRibbon.OpenSearchContactForm -= openSearchContact;
+				SulRibbon.printCalander -= Calendar.SulCalndr_PrintScreen;
+				SulRibbon.callerclickFunctionLogOff -= logOff;
+				SulCalndrControl.callerClickFunc -= newReservation;
+				SulCalndrControl.callerOpenResFunc -= openReservation;
+				SulGroupForm.callerOpenResFunc -= openReservation;
+				SulSynchronise.callerOpenResFunc -= openReservation;
+			}
+			base.Dispose(disposing);
 		}
 
 		private void openSearchReservations()
@@ -100,7 +102,7 @@ namespace ElteZo
 
 		private void show(SulReservationForm pForm)
 		{
-			pForm.FormClosed += delegate { Calendar.SuhCalndrActivate(); };
+			pForm.FormClosed += delegate { Calendar.SuhCalndrActivate(); Calendar.SulCalndr_UploadBooksDisplay(); };
 			pForm.Show(this);
 		}
 	}

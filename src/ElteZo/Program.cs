@@ -13,6 +13,12 @@ namespace ElteZo
 		public static void Main()
 		{
 			Application.EnableVisualStyles();
+			// An error in an event handler is shown and the program goes on, as under .NET (Mono would close it).
+			Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+			{
+				Console.Error.WriteLine(e.Exception);
+				MessageBox.Show(e.Exception.Message, "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			};
 			if (!AppConfig.Initialise())
 			{
 				MessageBox.Show("Could not load the channel and venue of the settings !", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -228,7 +228,7 @@ namespace ElteZo
 			res.TimeArive = SdlCache.TimeArrive;
 			res.TimeDepart = SdlCache.TimeDepart;
 			res.CreatedBy = SdlCache.ActiveUser.DisplayName;
-			res.addContact(mContact.Row_ContactID);
+			res.addContact(mContact);
 			return res;
 		}
 

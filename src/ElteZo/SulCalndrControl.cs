@@ -2425,7 +2425,7 @@ namespace ElteZo {
                 SdlCache.SetActiveVenue(item.ID);
                 mVenueChanged = true;
             }
-            ZoomNowButton.PerformClick();
+            ZoomNowButton_Click(ZoomNowButton, EventArgs.Empty);
         }
 
         private void ReserStatus()

@@ -2951,6 +2951,7 @@ namespace ElteZo {
 
         private void menuItemCopyRes_Click(object sender, EventArgs e)
         {
+            if (mWhere.mFolio <= 0) return; // a free cell has no reservation to copy
             SulMoveReservationForm wMoveResForm = new SulMoveReservationForm(mWhere.mFolio, SulMoveReservationForm.FormType.Copy);
             if (wMoveResForm.DialogResult != DialogResult.OK)
                 return;

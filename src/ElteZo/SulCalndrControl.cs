@@ -2144,6 +2144,7 @@ namespace ElteZo {
             MonthCombo.SelectedIndex = mCentMonth - 1;
             mIgnoreUpload = false;
             LMcal_PutText(LMhand, DrawPaneLabel.Text);
+            getReservationsFromDB(); // the window moved with the month: its reservations
             uploadReservations();
             uploadAllocations();
             LMcal_PutText(LMhand, "");

@@ -2144,6 +2144,7 @@ namespace ElteZo {
             MonthCombo.SelectedIndex = mCentMonth - 1;
             mIgnoreUpload = false;
             LMcal_PutText(LMhand, DrawPaneLabel.Text);
+            getReservationsFromDB(); // the window moved with the month: its reservations
             uploadReservations();
             uploadAllocations();
             LMcal_PutText(LMhand, "");
@@ -2425,7 +2426,7 @@ namespace ElteZo {
                 SdlCache.SetActiveVenue(item.ID);
                 mVenueChanged = true;
             }
-            ZoomNowButton.PerformClick();
+            ZoomNowButton_Click(ZoomNowButton, EventArgs.Empty);
         }
 
         private void ReserStatus()
@@ -2951,6 +2952,7 @@ namespace ElteZo {
 
         private void menuItemCopyRes_Click(object sender, EventArgs e)
         {
+            if (mWhere.mFolio <= 0) return; // a free cell has no reservation to copy
             SulMoveReservationForm wMoveResForm = new SulMoveReservationForm(mWhere.mFolio, SulMoveReservationForm.FormType.Copy);
             if (wMoveResForm.DialogResult != DialogResult.OK)
                 return;

@@ -102,7 +102,7 @@ namespace ElteZo
 
 		private void show(SulReservationForm pForm)
 		{
-			pForm.FormClosed += delegate { Calendar.SuhCalndrActivate(); Calendar.SulCalndr_UploadBooksDisplay(); };
+			pForm.FormClosed += delegate { Calendar.SulCalndr_UploadBooksDisplay(); };
 			pForm.Show(this);
 		}
 	}

@@ -92,11 +92,17 @@ namespace Lite2Web
 
         // --- transactions of a reservation or of a whole group ---
 
+        /// <summary>The reservations of the group (its master's folio is pGroupID), cancelled ones included.</summary>
+        private List<SdlReservation> membersOf(int pGroupID)
+        {
+            return mStore.Reservations.FindAll(r => r.CRS_GroupID == pGroupID && pGroupID > 0);
+        }
+
         /// <summary>The transactions of the reservation pID, and of the members of the group whose master pID is.</summary>
         private List<SdlTransaction> transactionsOfGroup(int pID)
         {
-            return mStore.Transactions.FindAll(t => t.Row_ReservationID == pID
-                || mStore.Reservations.Exists(r => r.Row_ReservationID == t.Row_ReservationID && r.CRS_GroupID == pID && pID > 0));
+            List<SdlReservation> members = membersOf(pID);
+            return mStore.Transactions.FindAll(t => t.Row_ReservationID == pID || members.Exists(r => r.Row_ReservationID == t.Row_ReservationID));
         }
 
         /// <summary>Whether any (pAccomOnly: accommodation) transaction of the reservation or group is invoiced.</summary>
@@ -169,7 +175,7 @@ namespace Lite2Web
 
         public bool AllowCancelGroup(int pGroupID)
         {
-            return mStore.Reservations.FindAll(r => r.CRS_GroupID == pGroupID && r.IsActive).TrueForAll(r => AllowCancel(r.Row_ReservationID));
+            return membersOf(pGroupID).FindAll(r => r.IsActive).TrueForAll(r => AllowCancel(r.Row_ReservationID));
         }
 
         // --- accommodation charges ---
@@ -206,7 +212,7 @@ namespace Lite2Web
             float pCommissionTax, float pAccommodationTax, string pLevy1Name, string pLevy2Name, float pLevy1Percentage, float pLevy2Percentage,
             int pLevy1RateType, int pLevy2RateType, string pCurrency)
         {
-            foreach (SdlReservation res in mStore.Reservations.FindAll(r => r.CRS_GroupID == pGroupID && pGroupID > 0 && r.IsActive))
+            foreach (SdlReservation res in membersOf(pGroupID).FindAll(r => r.IsActive))
                 chargeAccommodation(res, pPayByAccount, pUserID, pAccommodationTax,
                     new Levy(pLevy1Name, pLevy1Percentage, pLevy1RateType), new Levy(pLevy2Name, pLevy2Percentage, pLevy2RateType), pCurrency);
             return true;

@@ -41,7 +41,7 @@ namespace Lite2Web
                 pError = "The reservation is not in this group.";
                 return false;
             }
-            if (pResID == pGroupID && mStore.Reservations.Exists(r => r.CRS_GroupID == pGroupID && r.Row_ReservationID != pResID && r.IsActive))
+            if (pResID == pGroupID && membersOf(pGroupID).Exists(r => r.Row_ReservationID != pResID && r.IsActive))
             {
                 pError = "Cannot remove the master room.";
                 return false;

@@ -45,7 +45,7 @@ namespace Lite2Web
         /// <summary>Puts the uninvoiced accommodation charges of the members on the master (pChargeMasterRoom), or back on the member whose room and stay they are.</summary>
         public bool TransferGroupTransactions(int pGroupID, int pUserID, bool pChargeMasterRoom)
         {
-            List<SdlReservation> members = mStore.Reservations.FindAll(r => r.CRS_GroupID == pGroupID && pGroupID > 0);
+            List<SdlReservation> members = membersOf(pGroupID);
             foreach (SdlTransaction t in transactionsOfGroup(pGroupID).FindAll(t => t.IsAccommodation && t.InvoiceID <= 0))
             {
                 SdlReservation owner = members.Find(r => r.ProductID == t.ProductID && r.DateArrival.Date <= t.DateEffective.Date && t.DateEffective.Date < r.DateDeparture.Date);

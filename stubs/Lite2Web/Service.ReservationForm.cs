@@ -58,7 +58,7 @@ namespace Lite2Web
             bool pIsLite, int pVenueID, int pChannelID, float pCommissionTax, float pAccommodationTax, string pLevy1Name, string pLevy2Name,
             float pLevy1Percentage, float pLevy2Percentage, int pLevy1RateType, int pLevy2RateType, string pCurrency, bool pChangeRate, bool pChargeCommission, bool pAccomOnly)
         {
-            List<SdlReservation> members = mStore.Reservations.FindAll(r => r.CRS_GroupID == pGroupID && pGroupID > 0);
+            List<SdlReservation> members = membersOf(pGroupID);
             foreach (SdlReservation r in members)
             {
                 r.BookedByName = pBookedByGuest ? "<Guest>" : pBookedBy;
@@ -76,7 +76,7 @@ namespace Lite2Web
         /// <summary>Hands a booking the venue made (and its group at that venue) to the channel.</summary>
         public bool UpdateGroupChannelID(int pChannelID, int pGroupID, int pVenueID)
         {
-            List<SdlReservation> group = mStore.Reservations.FindAll(r => r.CRS_GroupID == pGroupID && pGroupID > 0 && r.VenueID == pVenueID);
+            List<SdlReservation> group = membersOf(pGroupID).FindAll(r => r.VenueID == pVenueID);
             group.ForEach(r => r.ChannelID = pChannelID);
             mStore.Save();
             return true;

@@ -62,7 +62,7 @@ namespace Lite2Web
         /// <summary>The group's reservations, the master (whose folio is the group's ID) first.</summary>
         public bool LoadGroup(int pGroupID, ref byte[] pData)
         {
-            List<SdlReservation> group = mStore.Reservations.FindAll(r => r.CRS_GroupID == pGroupID && pGroupID > 0).ConvertAll(current);
+            List<SdlReservation> group = membersOf(pGroupID).ConvertAll(current);
             group.Sort((a, b) => a.Row_ReservationID.CompareTo(b.Row_ReservationID));
             if (group.Count == 0)
                 return false;

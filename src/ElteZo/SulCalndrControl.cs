@@ -2360,7 +2360,7 @@ namespace ElteZo {
                     info.Folio = Convert.ToInt32(wFolioAndVenue.Substring(0, wFolioAndVenue.IndexOf(" - ")));
                     info.VenueID = Convert.ToInt32(wFolioAndVenue.Substring(wFolioAndVenue.IndexOf(" - ") + 3, wFolioAndVenue.LastIndexOf(" - ") - (wFolioAndVenue.IndexOf(" - ") + 3)));
 
-                    listViewItem = new ListViewItem(wFolioAndVenue.Replace(info.VenueID + " - ",""));
+                    listViewItem = new ListViewItem(wFolioAndVenue.Remove(wFolioAndVenue.IndexOf(" - ") + 3, (info.VenueID + " - ").Length));
                     listViewItem.Tag = info;
                     FolioListView.Items.Add(listViewItem);
                 }

@@ -3,7 +3,9 @@
    three-month window, the first day and room shown, the zoom, the display mode), answers the hit tests
    (LMcal_Where2, LMcal_WhereTxtGet) from that view, and draws nothing. The grid: room labels left of calX, a
    header above calY, below it one row per room shown (the cell size high), right of calX one column per day
-   (the cell size widened by the zoom). Every call ignores a NULL handle. */
+   (the cell size widened by the zoom). The hit tests cover the whole panel right of minX and below calY, whatever
+   its size now: the real renderer follows the panel's window, while the size given at load is the designer's.
+   Every call ignores a NULL handle. */
 #define _DEFAULT_SOURCE
 #include <stdlib.h>
 #include <string.h>
@@ -131,7 +133,7 @@ void LMcal_WhereDrag(Cal *c, int start) { }
 int LMcal_Where2(Cal *c, int x, int y, int *folio, Details **details, int *D, int *M, int *Y, const char *avstr)
 {
     *folio = -1; *details = NULL; *D = *M = *Y = 0;
-    if (!c || x < c->minX || x > c->maxX || y < c->calY || y > c->maxY) return 0;
+    if (!c || x < c->minX || y < c->calY) return 0;
     int row = (y - c->calY) / c->cell + c->room, i = 0;
     for (; i < c->nrooms; i++)
         if (shown(c, i) && row-- == 0) break;

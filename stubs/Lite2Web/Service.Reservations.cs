@@ -105,7 +105,7 @@ namespace Lite2Web
             SdlInvoice invoice = unpack<SdlInvoice>(pData);
             if (invoice.Transactions == null || invoice.Transactions.Length == 0)
                 return false;
-            invoice.InvoiceID = Store.NextID(mStore.Invoices, i => i.InvoiceID);
+            invoice.InvoiceID = mStore.LastInvoiceID + 1;
             List<SdlTransaction> invoiced = new List<SdlTransaction>();
             foreach (SdlTransaction t in invoice.Transactions)
             {
@@ -120,6 +120,7 @@ namespace Lite2Web
                 return false;
             invoice.Transactions = invoiced.ToArray();
             mStore.Invoices.Add(invoice);
+            mStore.LastInvoiceID = invoice.InvoiceID;
             mStore.Save();
             pInvoiceID = invoice.InvoiceID;
             return true;

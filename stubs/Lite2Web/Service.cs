@@ -99,6 +99,12 @@ namespace Lite2Web
             return answer(mStore.Users.FindAll(u => u.VenueID == pVenueID), ref pData);
         }
 
+        /// <summary>An employee of a venue (the employees form); a new one gets its ID, also the ID it holds reservations by.</summary>
+        public bool SaveUser(byte[] pData)
+        {
+            return upsert(mStore.Users, unpack<SdlUser>(pData), u => u.UserID, (u, id) => u.UserID = u.Held_UserID = id) > 0;
+        }
+
         /// <summary>Frees every reservation the user still has open (a new log-on).</summary>
         public bool RemoveUserReservationExist(int pUserID)
         {

@@ -44,6 +44,7 @@ namespace Lite2Web
         public List<SdlAccount> Accounts = new List<SdlAccount>();
         public List<SdlTransaction> Transactions = new List<SdlTransaction>();
         public List<SdlInvoice> Invoices = new List<SdlInvoice>();
+        public int LastInvoiceID;                       // invoice numbers only go up: a voided invoice keeps its number
 
         [NonSerialized]
         private string mFile;

@@ -221,11 +221,25 @@ namespace ElteZo.Tests
         }
 
         [Fact]
-        public void EmployeesAreTheVenuesUsers()
+        public void EmployeesAreTheVenuesUsersAndOneAddedIsOfferedByTheLogOn()
         {
             TestEnv.Start(TestEnv.CrsChannel, TestEnv.CrsVenue);
             using (SulUsers form = new SulUsers())
-                Assert.Equal(new[] { "Carla Central", "Dan Agent" }, Dialogs.Named<ListView>(form, "listViewUsers").Items.Cast<ListViewItem>().Select(i => i.Text));
+            {
+                form.Show();
+                using (Dialogs d = new Dialogs("OK"))
+                {
+                    Dialogs.Click(form, "buttonAdd");
+                    Assert.Equal(new[] { "Please enter the employee's name." }, d.Seen);
+                }
+                Dialogs.Named<TextBox>(form, "textBoxName").Text = " Fay Night ";
+                Dialogs.Named<CheckBox>(form, "checkBoxAdmin").Checked = true;
+                Dialogs.Click(form, "buttonAdd");
+                Assert.Equal(new[] { "Carla Central Yes", "Dan Agent No", "Fay Night Yes" },
+                    Dialogs.Named<ListView>(form, "listViewUsers").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+            }
+            using (SulLogOn logOn = new SulLogOn())
+                Assert.Equal(new[] { "Carla Central", "Dan Agent", "Fay Night" }, Dialogs.Named<ComboBox>(logOn, "UserCombo").Items.Cast<string>());
         }
     }
 }

@@ -147,7 +147,10 @@ namespace ElteZo.Tests
             Assert.False(old.IsActive);
             Assert.Equal("Moved reservation to other venue", old.CancelReason);
             Assert.Equal(id + " False", raised);
+            Assert.Equal(6, old.ProductID);
+            Assert.Empty(Charges(id));
             Assert.Equal(new[] { 3, 11 }, new[] { moved.VenueID, moved.ProductID });
+            Assert.Equal("C2 - Chalet", moved.ProductTypeName);
             Assert.True(moved.IsActive);
             Assert.Equal("Guest", moved.GetMainContact().LastName);
         }

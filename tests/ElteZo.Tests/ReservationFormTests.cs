@@ -210,6 +210,14 @@ namespace ElteZo.Tests
                     Dialogs.Click(form, "buttonEditTran");
                     Assert.Equal(new[] { "Transaction may not be altered.\n\nSelected transaction has already been invoiced !" }, d.Seen);
                 }
+
+                // voided, its number stays taken: the transactions are invoiced again as invoice 2
+                SdlCache.AllowInvoiceCancel = true;
+                using (new Dialogs((Action<Form>)(w => { Dialogs.Named<ListView>(w, "listViewInvoices").Items[0].Selected = true; Dialogs.Click(w, "buttonVoid"); w.Close(); }), "Yes"))
+                    Dialogs.Click(form, "buttonInvoices");
+                using (new Dialogs("Yes", "OK"))
+                    Dialogs.Click(form, "buttonInvoiceTrans");
+                Assert.All(rows(form), r => Assert.Equal("2", r.SubItems[4].Text));
             }
         }
 

@@ -69,11 +69,11 @@ namespace ElteZo.Tests
         {
             using (SulMainForm main = logOn(TestEnv.LiteChannel, TestEnv.LiteVenue, 0))
             {
-                click(main, 0, 2);
+                click(main, 0, 27);     // right of the panel's designer width: the calendar fills the window
                 SulReservationForm form = openReservationForm();
                 Assert.Equal("New Reservation", form.Text.Trim());
                 Assert.StartsWith("101", Dialogs.Named<TextBox>(form, "textBoxRoom").Text);
-                Assert.Equal(First.AddDays(2), Dialogs.Named<DateTimePicker>(form, "dateTimePickerArival_Date").Value.Date);
+                Assert.Equal(First.AddDays(27), Dialogs.Named<DateTimePicker>(form, "dateTimePickerArival_Date").Value.Date);
 
                 // saved meanwhile (as by another user): the calendar shows it once a reservation form closes
                 SdlReservation res = new SdlReservation { VenueID = 1, ChannelID = 1, ProductID = 2, ProductTypeID = 1, Adults = 2,
@@ -87,6 +87,18 @@ namespace ElteZo.Tests
                     click(main, 1, 1);
                 Assert.StartsWith("Reservation Details - Folio #" + folio + " - Olga Booked", openReservationForm().Text);
                 openReservationForm().Close();
+            }
+        }
+
+        [Fact]
+        public void PreviousReservationsListFolioAndGuest()
+        {
+            using (SulMainForm main = logOn(TestEnv.LiteChannel, TestEnv.LiteVenue, 0))
+            {
+                AppConfig.addRecentFolio(21, 1, "Thandi", "Nkosi", SdlCache.ActiveUser.UserID);
+                SulCalndrControl calendar = Dialogs.Find<SulCalndrControl>(main, c => true);
+                Dialogs.Click(calendar, "FoliosButton");
+                Assert.Equal("21 - Thandi Nkosi", Dialogs.Named<ListView>(calendar, "FolioListView").Items[0].Text);
             }
         }
 

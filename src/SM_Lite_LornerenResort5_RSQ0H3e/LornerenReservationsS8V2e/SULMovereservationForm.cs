@@ -173,10 +173,6 @@ namespace ElteZo
                 bApplyRate = true;
             }
 
-			mRes.ProductID = (int)listViewAvailableRooms.CheckedItems[0].Tag;
-			mRes.ProductTypeID = mRoomTypeID;
-			mRes.ProductTypeName = SdlCache.GetRoomName(mRes.ProductID) +
-				" - " + SdlCache.GetRoomTypeName(mRes.ProductTypeID);
 			mRes.DateArrival = mArrival;
 			mRes.DateDeparture = mArrival.AddDays(mNights);
 			mRes.WebUpdated = false;
@@ -208,6 +204,7 @@ namespace ElteZo
 			Cursor = Cursors.WaitCursor;
 
 			bool saved = true;
+			int mOldRow_ResID = mRes.Row_ReservationID;
 			MemoryStream stream = new MemoryStream();
 			BinaryFormatter formatter = new BinaryFormatter();
 
@@ -240,6 +237,9 @@ namespace ElteZo
 				mRes.GroupFolio = -1;
 			}
 
+			mRes.ProductID = (int)listViewAvailableRooms.CheckedItems[0].Tag;
+			mRes.ProductTypeID = mRoomTypeID;
+			mRes.ProductTypeName = listViewAvailableRooms.CheckedItems[0].Text;
 			mRes.CRS_MustBeCanceled = false;
 			mRes.IsActive = true;
 			mRes.CancelReason = "";
@@ -262,7 +262,7 @@ namespace ElteZo
 				}
 				if (mVenueID != SdlDefault.AppConfig.ActiveVenueID && mFormType != FormType.Copy)
 				{
-                    SdlDefault.AppConfig.LITE2WEB.CancelAllTransactions(mRes.Row_ReservationID, "Moved reservation to other venue",
+                    SdlDefault.AppConfig.LITE2WEB.CancelAllTransactions(mOldRow_ResID, "Moved reservation to other venue",
                         SdlCache.ActiveUser.UserID, false, false);
 				}
 

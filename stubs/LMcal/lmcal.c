@@ -16,7 +16,7 @@ typedef struct { int folio; char *room, *txt; long a, d; } Book; /* days a .. d-
 typedef struct { char *room; long a, e; } Aloc;                  /* days a .. e */
 typedef struct { char rmno[777], txt[777]; } Details;
 typedef struct {
-    int minX, maxX, minY, maxY, calX, calY, cell, zoom, mode, first, home, room;
+    int minX, calX, calY, cell, zoom, mode, first, home, room;
     long start, days;                       /* the window: its first day and its length; home: the centre month's first */
     char type[777];                         /* the room type shown in mode 1 */
     Room *rooms; int nrooms;
@@ -54,7 +54,7 @@ void LMcal_RoomsClear(Cal *c)
 void *LMcal_DllLoad(void *hWnd, int lines, int minX, int maxX, int minY, int maxY, int calX, int calY)
 {
     Cal *c = calloc(1, sizeof(Cal));
-    c->minX = minX; c->maxX = maxX; c->minY = minY; c->maxY = maxY; c->calX = calX; c->calY = calY; c->cell = 25;
+    c->minX = minX; c->calX = calX; c->calY = calY; c->cell = 25;
     return c;
 }
 

@@ -209,7 +209,11 @@ namespace ElteZo
 
         private void buttonCalculateDeposit_Click(object sender, EventArgs e)
         {
-            float depPerc = Convert.ToSingle(this.textBoxDepositPerc.Text);
+            float depPerc;
+            if (!float.TryParse(this.textBoxDepositPerc.Text, out depPerc))
+            {
+                return;
+            }
             decimal totalPayments = (this.getTotalPayments(true) + this.getTotalPayments(false)) * -1;
             decimal balance = this.mRes.BalanceTotal + totalPayments;
 

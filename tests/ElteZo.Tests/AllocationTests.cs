@@ -8,7 +8,7 @@ namespace ElteZo.Tests
     public class AllocationTests
     {
         [Fact]
-        public void AllocationByWeeksSkipsOverlapsAndIsDeleted()
+        public void AllocationByWeeksSkipsOverlapsIsDeletedAndByMonthsKeepsItsDay()
         {
             TestEnv.Start(TestEnv.LiteChannel, TestEnv.LiteVenue);
             DateTime start = DateTime.Today.AddDays(10);
@@ -35,6 +35,16 @@ namespace ElteZo.Tests
             current.Items[0].Selected = true;
             Dialogs.Press(form, "Delete");
             Assert.Equal(5, current.Items.Count);
+
+            // By months from the 31st: each month's allocation starts on its last day at most.
+            DateTime last = new DateTime(DateTime.Today.Year + 1, 1, 31);
+            rooms.Items[2].Selected = true;
+            Dialogs.Named<DateTimePicker>(form, "dateTimePickerStart").Value = last;
+            Dialogs.Named<RadioButton>(form, "radioButtonMonths").Checked = true;
+            Dialogs.Named<ComboBox>(form, "comboBoxMonths").SelectedIndex = 2;
+            Dialogs.Press(form, "Allocate");
+            Assert.Equal(new[] { last, last.AddMonths(1), last.AddMonths(2) }.Select(d => d.ToShortDateString() + " " + d.AddDays(1).ToShortDateString()),
+                current.Items.Cast<ListViewItem>().Where(i => i.Text == "103 - Standard").Select(i => i.SubItems[4].Text + " " + i.SubItems[5].Text));
             form.Close();
         }
     }

@@ -688,8 +688,8 @@ namespace ElteZo
 							alloc.AllocationID = -1;
 							if (j > 0) 
 							{
-								alloc.StartDate = alloc.StartDate.AddMonths(1);
-								alloc.EndDate = alloc.EndDate.AddMonths(1);
+								alloc.StartDate = dateTimePickerStart.Value.Date.AddMonths(j);
+								alloc.EndDate = alloc.StartDate.AddDays(comboBoxDays.SelectedIndex + 1).Date;
 							}
 							saveAlloc(alloc);
 						}

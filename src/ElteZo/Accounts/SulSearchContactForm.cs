@@ -115,8 +115,12 @@ namespace ElteZo
             mContact.AddressCode = address.Code;
 
             int contactID;
-            if (AppConfig.LITE2WEB.SaveContact(DataConverter.Serialize(mContact), out contactID))
-                mContact.Row_ContactID = mContact.ContactID = contactID;
+            if (!AppConfig.LITE2WEB.SaveContact(DataConverter.Serialize(mContact), out contactID))
+            {
+                MessageBox.Show(this, "The contact could not be saved.", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            mContact.Row_ContactID = mContact.ContactID = contactID;
 
             this.DialogResult = DialogResult.OK;
         }

@@ -169,16 +169,23 @@ namespace ElteZo
 				res.CRS_GroupID = res.GroupFolio = groupID;
 				res.GroupName = reservations.Count == 1 ? "" : mContact.LastName != "" ? mContact.LastName : mContact.getDisplayName();
 				save(res);
-				if (reservations.Count > 1 && groupID <= 0)
+				if (res.Row_ReservationID > 0 && reservations.Count > 1 && groupID <= 0)
 				{
 					res.CRS_GroupID = res.GroupFolio = groupID = res.Row_ReservationID;
 					save(res);
 				}
+				if (res.Row_ReservationID <= 0)
+				{
+					Cursor = Cursors.Default;
+					MessageBox.Show(this, "Reservation for " + res.ProductTypeName + " could not be saved !", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					return;
+				}
 				string error;
-				AppConfig.LITE2WEB.ChargeAccommodation1(DataConverter.Serialize(res), isGuest(res.BookedByName), !isGuest(res.PayByName),
+				if (!AppConfig.LITE2WEB.ChargeAccommodation1(DataConverter.Serialize(res), isGuest(res.BookedByName), !isGuest(res.PayByName),
 					AppConfig.ActiveChannel.IsLiteChannel, res.VenueID, AppConfig.ChannelID, SdlCache.ActiveUser.UserID,
 					SdlCache.GetCommissionTaxPercentage(), SdlCache.GetAccommodationTaxPercentage(), SdlCache.Levy1Name, SdlCache.Levy2Name,
-					SdlCache.Levy1Percentage, SdlCache.Levy2Percentage, SdlCache.Levy1RateType, SdlCache.Levy2RateType, SdlCache.CurrencySymbol, out error);
+					SdlCache.Levy1Percentage, SdlCache.Levy2Percentage, SdlCache.Levy1RateType, SdlCache.Levy2RateType, SdlCache.CurrencySymbol, out error))
+					MessageBox.Show(this, "Accommodation of reservation " + res.Row_ReservationID + " was not charged: " + error, "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				if (callerAddReservationFunc != null)
 					callerAddReservationFunc(res);
 			}
@@ -195,7 +202,8 @@ namespace ElteZo
 		private void save(SdlReservation pRes)
 		{
 			int id = pRes.Row_ReservationID;
-			AppConfig.LITE2WEB.SaveReservation(DataConverter.Serialize(pRes), SdlCache.ActiveUser.UserID, ref id);
+			if (!AppConfig.LITE2WEB.SaveReservation(DataConverter.Serialize(pRes), SdlCache.ActiveUser.UserID, ref id))
+				id = -1;
 			pRes.Row_ReservationID = id;
 		}
 

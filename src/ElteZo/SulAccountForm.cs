@@ -165,6 +165,7 @@ namespace ElteZo
 
             if (contacts != null)
             {
+                mAccountContacts.Clear();
                 foreach (SPMS2CRS.SdlContact contact in contacts)
                 {
                     AccountContactsInfo accountContacts;

@@ -288,7 +288,7 @@ namespace ElteZo {
                         mReservations = rx;
                     }
                 }
-            } else
+            } else if (mReservations != null)
             {
                 for (int ix = 0; ix < mReservations.Length; ix++)
                 {
@@ -1958,6 +1958,7 @@ namespace ElteZo {
 
                         if (mRooms != null)
                         {
+                            bool wShown = false;
                             foreach (SdlRoom wRoom in mRooms)
                             {
                                 if (wRoom.ProductID == mReservations[ix].ProductID)
@@ -1970,7 +1971,7 @@ namespace ElteZo {
                                             break;
                                         if (mDisplayedProducts[i].mID == mReservations[ix].ProductID)
                                         {
-                                            wRetval = true;
+                                            wShown = wRetval = true;
                                             break;
                                         }
                                     }
@@ -1978,7 +1979,7 @@ namespace ElteZo {
                                 }
                             }
 
-                            if (wRetval == true)
+                            if (wShown)
                                 addReserToDisplay(mReservations[ix], wRmName, wFirstName, wLastName);
                         }
                     }
@@ -2102,6 +2103,7 @@ namespace ElteZo {
                 {
                     if (mRooms != null)
                     {
+                        bool wShown = false;
                         foreach (SdlRoom wRoom in mRooms)
                         {
                             if (wRoom.ProductID == wAllocation.ProductID)
@@ -2114,7 +2116,7 @@ namespace ElteZo {
                                         break;
                                     if (mDisplayedProducts[i].mID == wAllocation.ProductID)
                                     {
-                                        wRetval = true;
+                                        wShown = wRetval = true;
                                         break;
                                     }
                                 }
@@ -2122,7 +2124,7 @@ namespace ElteZo {
                             }
                         }
 
-                        if (wRetval == true)
+                        if (wShown)
                         {
                             wDateEnd = wAllocation.EndDate.AddDays(-1);
                             LMcal_AlocAdd(LMhand, wRmName, wAllocation.StartDate.Year, wAllocation.StartDate.Month, wAllocation.StartDate.Day, wDateEnd.Year, wDateEnd.Month, wDateEnd.Day);
@@ -2259,7 +2261,7 @@ namespace ElteZo {
             for (ix = 0; ix < mRooms.Length; ix++)
                 if (mRooms[ix].ProductTypeID == prodTypeID)
                 {
-                    wRetval[jx][0] = mRooms[ix].ProductTypeID;
+                    wRetval[jx][0] = mRooms[ix].ProductID;
                     wRetval[jx][1] = -1;
                     jx++;
                 }
@@ -2553,7 +2555,7 @@ namespace ElteZo {
                 return;
 
             Cursor.Current = Cursors.WaitCursor;
-            bool isMasterRoom = false;
+            bool isMasterRoom = wReservation.CRS_GroupID == wReservation.Row_ReservationID;
             bool IsOnlyRoomInGroup = true;
             foreach (var item in this.mReservations)
             {

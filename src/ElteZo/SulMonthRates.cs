@@ -96,6 +96,7 @@ namespace ElteZo {
                     isNewRate = false;
                 }
                 else {
+                    mMonthRates = new SdhRate();
                     isNewRate = true;
                 }
             }
@@ -820,7 +821,7 @@ namespace ElteZo {
                     ms.Close();
                 }
             }
-            if (mMonthRates.mRateVals == null && mProductTypes != null) {
+            if (mMonthRates.mRateVals == null) {
                 //New rate, so add all the things that should be in there
                 if (mProductTypes != null) {
                     for (j = 0; j < mProductTypes.Count; j++) {
@@ -1371,17 +1372,27 @@ namespace ElteZo {
                         bf = new BinaryFormatter();
                         bf.Serialize(ms, mMonthRates);
                         ms.Close();
-                        AppConfig.LITE2WEB.UploadMonthRates(ms.ToArray());
+                        bool uploaded = AppConfig.LITE2WEB.UploadMonthRates(ms.ToArray());
                         loadData();
                         Cursor = Cursors.Default;
                         splash.kill();
-                        MessageBox.Show(this, "Rate successfully Imported !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        if (uploaded) {
+                            MessageBox.Show(this, "Rate successfully Imported !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        }
+                        else {
+                            MessageBox.Show(this, "Rate could not be saved !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        }
                     }
                     else {
                         Cursor = Cursors.Default;
                         splash.kill();
                         MessageBox.Show(this, "Rate not found !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
+                }
+                else {
+                    Cursor = Cursors.Default;
+                    splash.kill();
+                    MessageBox.Show(this, "Rate not found !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             this.ImportButton.Enabled = true;
@@ -1410,6 +1421,7 @@ namespace ElteZo {
                     //Copy to other months
                     int noDaysCurrent = 0;
                     int noDaysNext = 0;
+                    bool allCopied = true;
                     DateTime dt = fromTo.SelectedDate.mDate;
                     //Create a backup
                     SdhRate sourceRateVals = this.mMonthRates.Clone();
@@ -1444,12 +1456,24 @@ namespace ElteZo {
                         BinaryFormatter bf = new BinaryFormatter();
                         bf.Serialize(ms, mMonthRates);
                         ms.Close();
-                        AppConfig.LITE2WEB.UploadMonthRates(ms.ToArray());
+                        if (!AppConfig.LITE2WEB.UploadMonthRates(ms.ToArray())) {
+                            allCopied = false;
+                        }
                         dt = dt.AddMonths(1);
                     }
                     Cursor = Cursors.Default;
                     splash.kill();
-                    MessageBox.Show(this, "Rate successfully copied !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (allCopied) {
+                        MessageBox.Show(this, "Rate successfully copied !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                    else {
+                        MessageBox.Show(this, "Rate could not be copied to all months !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    }
+                }
+                else {
+                    Cursor = Cursors.Default;
+                    splash.kill();
+                    MessageBox.Show(this, "Rate could not be saved !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             this.CopyButton.Enabled = true;
@@ -1467,7 +1491,7 @@ namespace ElteZo {
             oldRate = default(SdhRate.RateValues);
             if (oldMonthRate != null) {
                 for (int i = 0; i < oldMonthRate.mRateVals.Length; i++) {
-                    if (newRate.mProductTypeID == oldMonthRate.mRateVals[i].mProductTypeID) {
+                    if (newRate.mProductTypeID == oldMonthRate.mRateVals[i].mProductTypeID && newRate.mProductID == oldMonthRate.mRateVals[i].mProductID) {
                         oldRate = oldMonthRate.mRateVals[i];
                         found = true;
                         break;

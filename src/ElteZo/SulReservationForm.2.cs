@@ -459,7 +459,7 @@ public partial class SulReservationForm : System.Windows.Forms.Form
             SulSearchContactForm form = new SulSearchContactForm( -1, accountID);
 			form.ShowDialog(this);
 
-			if(form.DialogResult != DialogResult.Abort)
+			if(form.DialogResult == DialogResult.OK)
 			{
                 if(form.Contact.FirstName != "" || form.Contact.LastName != "")
                 {

@@ -75,6 +75,15 @@ namespace ElteZo
 
 
 
+            float depositPerc;
+            if( !float.TryParse( textBoxDepositPerc.Text, out depositPerc ) )
+            {
+                MessageBox.Show( this, "Please enter a valid deposit percentage for the reservation", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                textBoxDepositPerc.Focus();
+                textBoxDepositPerc.SelectAll();
+                return false;
+            }
+
             Cursor.Current = Cursors.WaitCursor;
             splash = new SulWaitDiag( "Saving Reservation", "Saving" );
 
@@ -106,8 +115,8 @@ namespace ElteZo
             mRes.Voucher = textBoxVoucherNr.Text;
 
             mRes.InternationalGroundHandler = this.textBoxInternationalTouringOperator.Text;
-            mRes.DepositPerc = Convert.ToSingle( textBoxDepositPerc.Text );
-            SdlCache.ConfirmationDepositPercentage = Convert.ToSingle( textBoxDepositPerc.Text );
+            mRes.DepositPerc = depositPerc;
+            SdlCache.ConfirmationDepositPercentage = depositPerc;
 
             if( textBoxdatecreatedOn.Text == "" )
             {
@@ -339,7 +348,13 @@ namespace ElteZo
         private void textBoxNights_Leave( object sender, System.EventArgs e )
         {
             CheckTextboxes( (TextBox) sender );
-            AmountoFNights( Int32.Parse( textBoxNights.Text ) );
+            int nights;
+            if( !Int32.TryParse( textBoxNights.Text, out nights ) )
+            {
+                TotNights();
+                return;
+            }
+            AmountoFNights( nights );
         }
 
         #endregion
@@ -629,6 +644,11 @@ namespace ElteZo
                 }
 
                 splash.kill();
+
+                if( !ok )
+                {
+                    MessageBox.Show( this, "Could not save the refund or cancellation fee transactions.\nThe reservation has not been cancelled.", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                }
             }
 
 
@@ -822,8 +842,8 @@ namespace ElteZo
                 mIgnoreEvents = true;
 
                 this.listView1.BeginUpdate();
-                mRes.removeContact( (int) this.listView1.FocusedItem.Tag );
-                this.listView1.Items.Remove( this.listView1.FocusedItem );
+                mRes.removeContact( (int) this.listView1.SelectedItems[0].Tag );
+                this.listView1.Items.Remove( this.listView1.SelectedItems[0] );
                 this.listView1.EndUpdate();
 
                 mIgnoreEvents = false;

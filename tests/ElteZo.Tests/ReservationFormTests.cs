@@ -120,10 +120,10 @@ namespace ElteZo.Tests
         }
 
         [Fact]
-        public void SaveIsRefusedWithoutPaxStatusGuestOrAFreeRoom()
+        public void SaveIsRefusedWithoutPaxStatusGuestFreeRoomOrDepositPercentage()
         {
             using (SulReservationForm form = open())
-            using (Dialogs d = new Dialogs("OK", "OK", "OK", "Cancel", "OK"))
+            using (Dialogs d = new Dialogs("OK", "OK", "OK", "Cancel", "OK", "No", "OK"))
             {
                 Dialogs.Click(form, "buttonSave");
                 Dialogs.Named<TextBox>(form, "textBoxAdults").Text = "1";
@@ -137,9 +137,14 @@ namespace ElteZo.Tests
                 AppConfig.LITE2WEB.SaveReservation(DataConverter.Serialize(new SdlReservation { VenueID = 1, ProductID = 2, DateArrival = Arrival.AddDays(1), DateDeparture = Arrival.AddDays(5) }), 1, ref other);
                 Dialogs.Named<ListView>(form, "listView1").Items.Add("Peter");
                 Dialogs.Click(form, "buttonSave");
+                form.Reservation.ProductID = 1;
+                Dialogs.Named<TextBox>(form, "textBoxDepositPerc").Text = "";
+                Dialogs.Click(form, "buttonSave");
 
                 Assert.Equal(new[] { "Please enter number of adults or children for the reservation", "Please select a Reservation status for the reservation",
-                    "Please enter a contact for the reservation", "Contact", "This room is not available for the selected dates !" }, d.Seen);
+                    "Please enter a contact for the reservation", "Contact", "This room is not available for the selected dates !",
+                    "Transactions require adjustment as guests and/or nights have changed.\n\nShould  we reverse existing and generate new transactions ?",
+                    "Please enter a valid deposit percentage for the reservation" }, d.Seen);
                 Assert.True(form.Reservation.Row_ReservationID <= 0);
             }
         }

@@ -346,6 +346,9 @@ namespace ElteZo
                 if (lMergeStruct.valueObject == null)
                 {
                     lReplacement = "";
+                    lFind = lMergeStruct.nameString.Trim();
+                    this.mWordApp.Selection.Find.Execute(ref lFind, ref lFalse, ref lTrue, ref lFalse, ref lFalse, ref lFalse,
+                        ref lTrue, ref lReplace, ref lFalse, ref lReplacement, ref lReplace, ref lFalse, ref lFalse, ref lFalse, ref lFalse);
                 }
                 else
                 {
@@ -1162,6 +1165,7 @@ namespace ElteZo
                         continue;
                 }
             }
+            if (this.mTrans != null)
             foreach (SdlTransaction lTrans in this.mTrans)
             {
                 lBalance += lTrans.Amount;

@@ -86,7 +86,7 @@ namespace ElteZo
             fillGrid();
 
             //Now get the master
-            foreach ( SPMS2CRS.SdlReservation res1 in this.mGroupResers )
+            foreach ( SPMS2CRS.SdlReservation res1 in this.mGroupResers ?? new SPMS2CRS.SdlReservation[ 0 ] )
             {
                 if ( res1.Row_ReservationID == res1.CRS_GroupID )
                 {
@@ -123,8 +123,11 @@ namespace ElteZo
                 }
             }
 
-            this.radioButtonMasterPays.Checked = this.mGroupResers[ 0 ].ChargeMasterRoom;
-            this.radioButtonMembersPays.Checked = ! this.mGroupResers[ 0 ].ChargeMasterRoom;
+            if ( this.mGroupResers != null && this.mGroupResers.Length > 0 )
+            {
+                this.radioButtonMasterPays.Checked = this.mGroupResers[ 0 ].ChargeMasterRoom;
+                this.radioButtonMembersPays.Checked = ! this.mGroupResers[ 0 ].ChargeMasterRoom;
+            }
         }
 
         private void loadStatuses()
@@ -573,6 +576,7 @@ namespace ElteZo
         {
             if ( mGroupResers != null )
             {
+                bool masterLoaded = false, deactivated = false;
                 foreach ( SdlReservation res in this.mGroupResers )
                 {
                     if ( res != null )
@@ -581,6 +585,7 @@ namespace ElteZo
                         if ( res.Row_ReservationID == res.CRS_GroupID )
                         {
                             this.dateTimePickerArival_Date.Value = res.DateArrival;
+                            masterLoaded = true;
                             this.dateTimePickerDepartureDate.Value = res.DateDeparture;
                             this.textBoxReMarks.Text = res.Remarks; 
 
@@ -613,8 +618,9 @@ namespace ElteZo
                             }
                         }
 
-                        if ( res.IsInvoiced
-                          || mReserExist
+                        if ( ( res.IsInvoiced
+                          || mReserExist )
+                          && ! deactivated
                            )
                         {
                             if ( res.IsInvoiced )
@@ -622,6 +628,10 @@ namespace ElteZo
                                 this.Text += "  -  (Invoiced)";
                             }
                             recursiveDeactivateControls( false );
+                            deactivated = true;
+                        }
+                        if ( deactivated && masterLoaded )
+                        {
                             break;
                         }
                     }
@@ -889,11 +899,13 @@ namespace ElteZo
             mCurrentRateNameID = pRateNameID;
             SdhRate monthRates = new SdhRate();
             bool bool_dl = false;
+            int dlMonth = -1, dlYear = -1;
             foreach ( SdlReservation res in this.mGroupResers )
             {
                 res.RateNameID = pRateNameID;
-                if ( ! bool_dl )   // if not already downloaded
+                if ( ! bool_dl || res.DateArrival.Month != dlMonth || res.DateArrival.Year != dlYear )   // if not already downloaded for this month
                 {
+                    monthRates = new SdhRate();
                     if ( SD.LITE2WEB.DownloadVenueMonthRates( SdlDefault.AppConfig.ActiveVenueID, SdlDefault.AppConfig.ActiveChannel.ChannelID,
                                                               res.DateArrival.Month, res.DateArrival.Year, res.RateNameID,
                                                               out this.dataBuffer )
@@ -905,6 +917,8 @@ namespace ElteZo
                         memoryStream.Close();
                     }
                     bool_dl = true;
+                    dlMonth = res.DateArrival.Month;
+                    dlYear = res.DateArrival.Year;
                 }
 
                 if ( pRateNameID > 0 && monthRates.mRateVals != null && monthRates.mRateVals.Length > 0 )
@@ -1326,11 +1340,14 @@ namespace ElteZo
                         {
                             cancelReservation( mGroupResers[ i ], reasonDiag.ReasonString, false );
                             // DO NOT cancel the master reservation here
-                            mGroupResers[ i ].IsActive = false;
-                            mGroupResers[ i ].CRS_MustBeCanceled = true;
-                            mGroupResers[ i ].CancelAmendedDate = DateTime.Now;
-                            mGroupResers[ i ].CancelUser = SdlCache.ActiveUser.DisplayName;
-                            mGroupResers[ i ].CancelReason = reasonDiag.ReasonString;
+                            if ( ! mGroupResers[ i ].IsActive )
+                            {
+                                mGroupResers[ i ].IsActive = false;
+                                mGroupResers[ i ].CRS_MustBeCanceled = true;
+                                mGroupResers[ i ].CancelAmendedDate = DateTime.Now;
+                                mGroupResers[ i ].CancelUser = SdlCache.ActiveUser.DisplayName;
+                                mGroupResers[ i ].CancelReason = reasonDiag.ReasonString;
+                            }
                         }
                     }
                 
@@ -1338,11 +1355,14 @@ namespace ElteZo
                     if ( masterRes != null )
                     {
                         cancelReservation( masterRes, reasonDiag.ReasonString, false );
-                        masterRes.IsActive = false;
-                        masterRes.CRS_MustBeCanceled = true;
-                        masterRes.CancelAmendedDate = DateTime.Now;
-                        masterRes.CancelUser = SdlCache.ActiveUser.DisplayName;
-                        masterRes.CancelReason = reasonDiag.ReasonString;
+                        if ( ! masterRes.IsActive )
+                        {
+                            masterRes.IsActive = false;
+                            masterRes.CRS_MustBeCanceled = true;
+                            masterRes.CancelAmendedDate = DateTime.Now;
+                            masterRes.CancelUser = SdlCache.ActiveUser.DisplayName;
+                            masterRes.CancelReason = reasonDiag.ReasonString;
+                        }
                     }
                     if ( mGroupResers != null && mGroupResers.Length > 0 )
                     {
@@ -1777,6 +1797,10 @@ namespace ElteZo
                 {
                     ctrl.Enabled = enabled;
                 }
+                else
+                {
+                    setChildControlsEnabled( ctrl, enabled );
+                }
             }
 
             if ( ! enabled )
@@ -1791,6 +1815,24 @@ namespace ElteZo
             }
 
             this.GroupDataGrid.Enabled = buttonOpenReservation.Enabled = buttonClose.Enabled = true;
+        }
+
+        private void setChildControlsEnabled( Control pParent, bool enabled )
+        {
+            foreach ( Control child in pParent.Controls )
+            {
+                if ( child.GetType() != typeof( GroupBox )
+                  && child.GetType() != typeof( TabControl )
+                  && child.GetType() != typeof( TabPage )
+                   )
+                {
+                    child.Enabled = enabled;
+                }
+                else
+                {
+                    setChildControlsEnabled( child, enabled );
+                }
+            }
         }
 
         private void GroupDataGrid_DoubleClick(object sender, System.EventArgs e)

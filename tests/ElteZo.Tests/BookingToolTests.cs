@@ -216,6 +216,10 @@ namespace ElteZo.Tests
                 types.Rows[0]["Qty"] = 2;
                 Dialogs.Click(form, "buttonRefreshTotal");
                 Assert.Equal("R 5200.00", Dialogs.Named<TextBox>(form, "textBoxTotal").Text);
+                // Other nights and back keep the rooms chosen.
+                Dialogs.Named<ComboBox>(form, "comboBoxNights").SelectedIndex = 2;
+                Dialogs.Named<ComboBox>(form, "comboBoxNights").SelectedIndex = 1;
+                Assert.Equal("R 5200.00", Dialogs.Named<TextBox>(form, "textBoxTotal").Text);
 
                 using (new Dialogs((Action<Form>)(f => { Dialogs.Named<TextBox>(f, "textBoxSharing").Text = "500"; Dialogs.Press(f, "OK"); })))
                     Dialogs.Click(form, "buttonCustom");

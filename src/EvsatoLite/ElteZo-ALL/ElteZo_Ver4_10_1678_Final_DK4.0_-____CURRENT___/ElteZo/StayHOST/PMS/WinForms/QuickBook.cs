@@ -107,7 +107,7 @@ namespace ElteZo
 
             if (myArray != null)
             {
-                mAvailRooms = new List<RoomVals>();
+                mAvailRooms = mAvailRooms ?? new List<RoomVals>();
                 foreach (SdlVenues.availProd myAvailProd in myArray)
                 {
                     foreach (SdlRoom myRoom in SdlCache.Rooms)

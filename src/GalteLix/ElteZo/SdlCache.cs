@@ -585,7 +585,7 @@ namespace ElteZo
 
         public static bool GerExpenseTaxed(int pExpenseTypeID)
         {
-            if (pExpenseTypeID > 0)
+            if (pExpenseTypeID > 0 && ExpenseTypes != null)
             {
                 foreach (ExpenseType exp in ExpenseTypes)
                 {
@@ -680,18 +680,20 @@ namespace ElteZo
 
         public static string GetCountryString(int pCountryID)
         {
-            foreach (SdlCountry ct in Countries)
-                if (ct.ID == pCountryID)
-                    return ct.Name;
+            if (Countries != null)
+                foreach (SdlCountry ct in Countries)
+                    if (ct.ID == pCountryID)
+                        return ct.Name;
 
             return "";
         }
 
         public static int GetCountryID(string pCountry)
         {
-            foreach (SdlCountry ct in Countries)
-                if (ct.Name == pCountry)
-                    return ct.ID;
+            if (Countries != null)
+                foreach (SdlCountry ct in Countries)
+                    if (ct.Name == pCountry)
+                        return ct.ID;
 
             return -1;
         }

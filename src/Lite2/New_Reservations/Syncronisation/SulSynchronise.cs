@@ -7,6 +7,7 @@ namespace ElteZo
     using System.ComponentModel;
     using System.Drawing;
     using System.IO;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows.Forms;
 
@@ -242,7 +243,7 @@ namespace ElteZo
             if (AppConfig.LITE2WEB.LoadSyncReservations(AppConfig.ChannelID, out byte[] buffer))
             {
                 MemoryStream serializationStream = new MemoryStream(buffer);
-                list = (ArrayList) new BinaryFormatter().Deserialize(serializationStream);
+                list = (ArrayList) new BinaryFormatter { Binder = new HeldResBinder() }.Deserialize(serializationStream);
             }
             else
             {
@@ -275,7 +276,7 @@ namespace ElteZo
             if (AppConfig.LITE2WEB.LoadHeldReservations(AppConfig.ChannelID, pUserID, ref buffer))
             {
                 MemoryStream stream2 = new MemoryStream(buffer);
-                list = (ArrayList) new BinaryFormatter().Deserialize(stream2);
+                list = (ArrayList) new BinaryFormatter { Binder = new HeldResBinder() }.Deserialize(stream2);
             }
             this.listViewHeld.BeginUpdate();
             this.listViewHeld.Items.Clear();
@@ -307,5 +308,21 @@ namespace ElteZo
         }
 
         public delegate void OpenResFunc(int reservationID, bool pReserExist);
+
+        private sealed class HeldResBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName == typeof(ArrayList).FullName)
+                {
+                    return typeof(ArrayList);
+                }
+                if (typeName == typeof(SdlReservation.HeldRes).FullName)
+                {
+                    return typeof(SdlReservation.HeldRes);
+                }
+                throw new SerializationException("Unexpected type in reservation list: " + typeName);
+            }
+        }
     }
 }

@@ -71,17 +71,17 @@ namespace ElteZo
                         }
 
                         // handle exclusive tax rates
-                        if (SdlCache.Levy1RateType == 2) {
+                        if (SdlCache.Levy1RateType == 2 || SdlCache.Levy2RateType == 2) {
                             Decimal amt = trans.Amount;
                             accumulatedRates += tax;
 
                             amt = trans.Amount - ((trans.Amount * Convert.ToDecimal(accumulatedRates)) / Convert.ToDecimal(accumulatedRates + 100));
 
-                            if (SdlCache.Levy1Percentage > 0 && SdlCache.GetLevy1Applied(trans.ProductID)) {
+                            if (SdlCache.Levy1RateType == 2 && SdlCache.Levy1Percentage > 0 && SdlCache.GetLevy1Applied(trans.ProductID)) {
                                 trans.Levy1Total = (amt * Convert.ToDecimal(SdlCache.Levy1Percentage)) / 100;
                             }
 
-                            if (SdlCache.Levy2Percentage > 0 && SdlCache.GetLevy2Applied(trans.ProductID)) {
+                            if (SdlCache.Levy2RateType == 2 && SdlCache.Levy2Percentage > 0 && SdlCache.GetLevy2Applied(trans.ProductID)) {
                                 trans.Levy2Total = (amt * Convert.ToDecimal(SdlCache.Levy2Percentage)) / 100;
                             }
                             

@@ -313,7 +313,7 @@ namespace ElteZo
 
 			EffectiveDateStyle = new SulDataGridDatePickerColumn();
 				EffectiveDateStyle.MappingName = "Bank Date";
-				if (mTran.PaymentTypeID > 0)
+				if (mTran != null && mTran.PaymentTypeID > 0)
 				{
 					// ie  not a deposit
 					EffectiveDateStyle.Width = 100;
@@ -337,7 +337,7 @@ namespace ElteZo
 
 			DataGridTextBoxColumn QtyStyle = new DataGridTextBoxColumn();
 				QtyStyle.MappingName = "Qty";
-				if ((mTran.PaymentTypeID > 0  || mTran.ExpenseTypeID > 0))
+				if (mTran != null && (mTran.PaymentTypeID > 0  || mTran.ExpenseTypeID > 0))
 				{
 					// ie not a deposit or expense
 					QtyStyle.Width = 0;

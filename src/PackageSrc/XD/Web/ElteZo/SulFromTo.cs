@@ -277,8 +277,10 @@ namespace ElteZo
 		{
 			if(this.SingleRadioButton.Checked == true)
 			{
+				mIgnoreEvents = true;
 				this.FromYearCombo.SelectedIndex = this.ToYearCombo.SelectedIndex;
 				this.FromMonthCombo.SelectedIndex = this.ToMonthCombo.SelectedIndex;
+				mIgnoreEvents = false;
 			}
 			DateTime tFromDate = new DateTime(System.Convert.ToInt32(ToYearCombo.Text), ToMonthCombo.SelectedIndex+1,1);
 			mSelectedDate.mMonths = 0;

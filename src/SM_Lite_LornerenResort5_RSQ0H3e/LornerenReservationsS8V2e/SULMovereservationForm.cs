@@ -147,7 +147,7 @@ namespace ElteZo
 				return;
 			}
 			//get roomtype id
-			mRoomTypeID = SdlDefault.AppConfig.LITE2WEB.GetProductTypeID(SdlDefault.AppConfig.ActiveVenueID, (int)listViewAvailableRooms.CheckedItems[0].Tag);
+			mRoomTypeID = SdlDefault.AppConfig.LITE2WEB.GetProductTypeID(mVenueID, (int)listViewAvailableRooms.CheckedItems[0].Tag);
 			
             bool bApplyRate = false;
             if(mFormType == FormType.Move)
@@ -368,6 +368,13 @@ namespace ElteZo
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
                             }
+                        }
+                        else
+                        {
+                            Cursor = Cursors.Default;
+                            MessageBox.Show(this, string.IsNullOrEmpty(mErr) ? "Accommodation charge failed." : mErr, "Lordalia",
+                                MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
                         }
 					}
 				}

@@ -70,7 +70,7 @@ namespace SdlDefault
         /// <summary>On a CRS channel the venue's PMS owns a reservation once its arrival day has come.</summary>
         public static bool IsLockedByPMS(DateTime pDate)
         {
-            return !ActiveChannel.IsLiteChannel && pDate.Date < DateTime.Today;
+            return !ActiveChannel.IsLiteChannel && pDate.Date <= DateTime.Today;
         }
 
         /// <summary>On a CRS channel a reservation made by the venue, or one that has arrived, is the venue's.</summary>
@@ -114,7 +114,10 @@ namespace SdlDefault
                 using (ZipArchive zip = ZipFile.OpenRead(pZipFile))
                     foreach (ZipArchiveEntry entry in zip.Entries)
                     {
-                        string target = Path.Combine(pFolder, entry.FullName);
+                        string target = Path.GetFullPath(Path.Combine(pFolder, entry.FullName));
+                        string root = Path.GetFullPath(pFolder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                        if (!target.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+                            continue;
                         if (entry.Name == "")
                             Directory.CreateDirectory(target);
                         else

@@ -39,6 +39,11 @@ namespace ElteZo.Tests
             Assert.Equal(new[] { 0m, 900m, 650m, 0m }, new[] { rate.UnitPrice, rate.SingleAdualPrice, rate.SharingPrice, rate.Child1Price });
             Assert.True(rate.NoChargeChild1);
             Assert.False(rate.ChargeMasterRoom);
+
+            // Opened again with two rates free of charge, it ticks both.
+            rate.NoChargeSingleAdult = true;
+            using (form = new SuhCustomRateForm(quote, rate))
+                Assert.True(Dialogs.Named<CheckBox>(form, "checkBoxSingleadultRate").Checked && Dialogs.Named<CheckBox>(form, "checkBoxChild1").Checked);
         }
 
         /// <summary>Works the new waitlist entry as a user would: guest, one room and its guests, OK, Cancel.</summary>

@@ -143,19 +143,20 @@ namespace ElteZo {
         if(customRate.Child3Price>0)
           textBoxChild3Rate.Text = customRate.Child3Price.ToString();
       }
-      if(customRate.NoChargeUnitPrice)
+      CustomRate lSavedRate=customRate;
+      if(lSavedRate.NoChargeUnitPrice)
           checkBoxUnitPrice.Checked=true;
-      if(customRate.NoChargeSingleAdult)
+      if(lSavedRate.NoChargeSingleAdult)
           checkBoxSingleadultRate.Checked=true;
-      if(customRate.NoChargeSharingAdult)
+      if(lSavedRate.NoChargeSharingAdult)
           checkBoxSharingRate.Checked=true;
-      if(customRate.NoChargeExtraAdult)
+      if(lSavedRate.NoChargeExtraAdult)
           checkBoxExtraAdult.Checked=true;
-      if(customRate.NoChargeChild1)
+      if(lSavedRate.NoChargeChild1)
           checkBoxChild1.Checked=true;
-      if(customRate.NoChargeChild2)
+      if(lSavedRate.NoChargeChild2)
           checkBoxChild2.Checked=true;
-      if(customRate.NoChargeChild3)
+      if(lSavedRate.NoChargeChild3)
           checkBoxChild3.Checked=true;
       if(customRate.ChargeMasterRoom) {
         radioButtonChargeMasterRoom.Checked=true;

@@ -699,9 +699,14 @@ namespace ElteZo
                         dataBuffer = memoryStream.ToArray();
                         memoryStream.Close();
 
-                        AppConfig.LITE2WEB.SaveVenue(dataBuffer);
+                        bool venueSaved = AppConfig.LITE2WEB.SaveVenue(dataBuffer);
                         this.Cursor = Cursors.Default;
                         splash.kill();
+                        if (!venueSaved)
+                        {
+                            MessageBox.Show(this, "Could not save venue details", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
                         MessageBox.Show(this, "Channel saved successfully", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Close();
                     }
@@ -804,9 +809,11 @@ namespace ElteZo
                     }
 
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // ignored
+                    pleaseWaitDiag.kill();
+                    MessageBox.Show(this, "Import failed: " + ex.Message, "Semper", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
 
                 pleaseWaitDiag.kill();

@@ -87,6 +87,7 @@ namespace ElteZo.Tests
         [Fact]
         public void NewReservationFromTheCalendarIsSavedWithItsAccommodationCharges()
         {
+            int folio;
             using (SulReservationForm form = saved())
             {
                 Assert.True(form.Reservation.Row_ReservationID > 0);
@@ -95,6 +96,18 @@ namespace ElteZo.Tests
                 Assert.Equal(new[] { "Accommodation 101 - Garden side 2 ad. 0 ch. @ R1300.00" }, rows(form).Select(r => r.SubItems[2].Text).Distinct());
                 Assert.Equal(3, rows(form).Length);
                 Assert.Equal("3900.00", balance(form));
+                folio = form.Reservation.Row_ReservationID;
+            }
+            // Opened again, it shows the arrival time the reservation keeps.
+            byte[] data = null;
+            AppConfig.LITE2WEB.LoadReservation(folio, ref data);
+            SdlReservation res = DataConverter.Deserialize<SdlReservation>(data);
+            res.TimeArive = "16:30";
+            AppConfig.LITE2WEB.SaveReservation(DataConverter.Serialize(res), 1, ref folio);
+            using (SulReservationForm form = new SulReservationForm(folio, false))
+            {
+                form.Show();
+                Assert.Equal("16:30", Dialogs.Named<DateTimePicker>(form, "dateTimePickerETA").Text);
             }
         }
 

@@ -420,8 +420,11 @@ namespace ElteZo
             buttonGroup.Visible = (mRes.CRS_GroupID > 0);
             labelContactText1.Text = SdlCache.ContactText1Label + ":";
             labelContactText2.Text = SdlCache.ContactText2Label + ":";
-            dateTimePickerETA.Text = SdlCache.TimeArrive;
-            dateTimePickerETD.Text = SdlCache.TimeDepart;
+            if (mRes.Row_ReservationID <= 0)
+            {
+                dateTimePickerETA.Text = SdlCache.TimeArrive;
+                dateTimePickerETD.Text = SdlCache.TimeDepart;
+            }
             if (mRes.Contacts != null && mRes.Contacts.Length > 0)
             {
                 if (comboBoxContacText1.Items != null)

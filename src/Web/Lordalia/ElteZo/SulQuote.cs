@@ -212,7 +212,8 @@ namespace ElteZo
                 mem.Close();
             }
 
-            mQuote.IsWaitlist = isWaitlist;
+            if (pWaitlistID < 0)
+                mQuote.IsWaitlist = isWaitlist;
             if (mQuote.IsWaitlist)
             {
                 if (mQuote.WaitlistID > -1)
@@ -1888,13 +1889,13 @@ namespace ElteZo
                             //keep selected room, save as waitlist,
                             //remove others
                             SdhWaitlist lTransWaitlist = transferQuote(mQuote);
-                            for (int j = 0; j < lTransWaitlist.AccProducts.Count; j++)
+                            for (int j = lTransWaitlist.AccProducts.Count - 1; j >= 0; j--)
                                 if (lTransWaitlist.AccProducts[j].ProductID != lCFrom.ProductID)
                                     removeProductFromArray(lTransWaitlist.AccProducts[j].ProductID, lTransWaitlist);
                             lTransWaitlist.IsWaitlist = true;
                             System.IO.MemoryStream mem = new System.IO.MemoryStream();
                             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binF = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                            binF.Serialize(mem, mQuote);
+                            binF.Serialize(mem, lTransWaitlist);
                             dataBuffer = mem.ToArray();
                             mem.Close();
                             AppConfig.LITE2WEB.SaveQuote(dataBuffer);
@@ -2094,6 +2095,7 @@ namespace ElteZo
 
                             if (first)
                             {
+                                lRes.Row_ReservationID = rId;
                                 AppConfig.addRecentFolio(lRes.Row_ReservationID, AppConfig.ActiveVenueID, lRes.Contacts[0].FirstName,lRes.Contacts[0].LastName ,SdlCache.ActiveUser.UserID);
                                 if (mQuote.AccProducts.Count > 1)
                                 {
@@ -2117,7 +2119,7 @@ namespace ElteZo
             if (doCRS)
             {
                 AppConfig.LITE2WEB.DeleteQuote(mQuote.WaitlistID);
-                SulReservationForm lResForm = new SulReservationForm(lRes.Row_ReservationID, false);
+                SulReservationForm lResForm = new SulReservationForm(reserList[0].ReservationiD, false);
                 lResForm.ShowDialog(this);
             }
             Close();
@@ -2540,7 +2542,9 @@ namespace ElteZo
 
         private void NightsTextBox_Leave(object sender, System.EventArgs e)
         {
-            int lNights = Convert.ToInt32(NightsTextBox.Text);
+            int lNights;
+            if (!int.TryParse(NightsTextBox.Text, out lNights))
+                lNights = -1;
             if (lNights < 0)
             {
                 MessageBox.Show(this, "Invalid amount of nights specified !",
@@ -2890,7 +2894,7 @@ namespace ElteZo
 
         private void NightsTextBox_Enter(object sender, EventArgs e)
         {
-            oldNumberOfDays = Convert.ToInt32(NightsTextBox.Text);
+            int.TryParse(NightsTextBox.Text, out oldNumberOfDays);
         }
 
         private void EditButton_Click(object sender, EventArgs e)
@@ -2970,6 +2974,13 @@ namespace ElteZo
                 if (AppConfig.LITE2WEB.SaveReferral(dataBuffer))
                 {
                     SdlCache.ReloadReferrals();
+                    if (SdlCache.Referrals != null)
+                        foreach (SdlReferral referral in SdlCache.Referrals)
+                            if (referral.Name == buff.Name)
+                            {
+                                buff.ReferralID = referral.ReferralID;
+                                break;
+                            }
                 }
                 mQuote.ReferralID = buff.ReferralID;
             }

@@ -187,6 +187,7 @@ namespace ElteZo
 			report.setColAlignment(this.mCol, HorizontalAlignment.Left);
 			report.setColWidth(this.mCol ++, 16);
 
+			this.tranData = null;
 			if (SdlDefault.AppConfig.LITE2WEB.GetCRSTransReportData(this.StartdateTimePicker.Value.Date, this.endDateTimePicker.Value.Date, this.venueItem.VenuId, SdlDefault.AppConfig.ChannelID, this.getStatusWhereString(), ref reportData))
 			{
 				System.IO.MemoryStream stream = new System.IO.MemoryStream(reportData);

@@ -122,6 +122,8 @@ namespace ElteZo
 
 		private void buttonCreate_Click(object sender, System.EventArgs e)
 		{
+			this.buttonCreate.Enabled = false;
+
 			// Loop through the listed payments and save a transaction for each
 			tranInfo trInfo;
 			SdlTransaction TranData;

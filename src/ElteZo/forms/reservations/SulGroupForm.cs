@@ -1788,20 +1788,7 @@ namespace ElteZo
 
         private void recursiveDeactivateControls( bool enabled )
         {
-            foreach ( Control ctrl in this.Controls )
-            {
-                if ( ctrl.GetType() != typeof( GroupBox ) 
-                  && ctrl.GetType() != typeof( TabControl )
-                  && ctrl.GetType() != typeof( TabPage )
-                   )
-                {
-                    ctrl.Enabled = enabled;
-                }
-                else
-                {
-                    setChildControlsEnabled( ctrl, enabled );
-                }
-            }
+            setChildControlsEnabled( this, enabled );
 
             if ( ! enabled )
             {

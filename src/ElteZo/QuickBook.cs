@@ -101,7 +101,7 @@ namespace ElteZo
             if (AppConfig.LITE2WEB.GetAvailableRooms(AppConfig.ActiveVenueID , dateTimePickerArrivalDate.Value.Date, dateTimePickerDepartureDate.Value.Date, ref myBytes))
             {
                 System.IO.MemoryStream myMemoryStream = new System.IO.MemoryStream(myBytes);
-                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter myBinaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter myBinaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
                 myArray = (ArrayList)myBinaryFormatter.Deserialize(myMemoryStream);
             }
 
@@ -995,7 +995,7 @@ namespace ElteZo
                 if (AppConfig.LITE2WEB.SetRateValues(ref myBytes, mRateNameID))
                 {
                     myMemoryStream = new System.IO.MemoryStream(myBytes);
-                    System.Runtime.Serialization.Formatters.Binary.BinaryFormatter myBinaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    System.Runtime.Serialization.Formatters.Binary.BinaryFormatter myBinaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
                     resData = (SdlReservation)myBinaryFormatter.Deserialize(myMemoryStream);
                     myMemoryStream.Close();
 
@@ -1158,7 +1158,7 @@ namespace ElteZo
             if (AppConfig.LITE2WEB.GetAccountRateNamesForReser(textBoxBookedBy.Text , AppConfig.ActiveChannel.ChannelID, AppConfig.ActiveVenueID, AppConfig.ActiveChannel.IsLiteChannel, ref myRateRow))
             {
                 myMemoryStream = new System.IO.MemoryStream(myRateRow);
-                myBinaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                myBinaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
                 mCompanyRates = (List<SdlAccount.AccountRateNames>)myBinaryFormatter.Deserialize(myMemoryStream);
                 myMemoryStream.Close();
             }

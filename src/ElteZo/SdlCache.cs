@@ -54,7 +54,7 @@ namespace ElteZo
                         if (SdlDefault.AppConfig.LITE2WEB.LoadVenue(SdlDefault.AppConfig.ActiveVenueID, ref lb))
                         {
                             ms = new MemoryStream(lb);
-                            bf = new BinaryFormatter();
+                            bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                             mVenues = new SdlVenue[1];
                             mVenues[0] = (SdlVenue)bf.Deserialize(ms);
@@ -67,7 +67,7 @@ namespace ElteZo
                         if (SdlDefault.AppConfig.LITE2WEB.LoadChannelVenues(SdlDefault.AppConfig.ChannelID, ref lb))
                         {
                             ms = new MemoryStream(lb);
-                            bf = new BinaryFormatter();
+                            bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                             mVenues = (SdlVenue[])bf.Deserialize(ms);
 
@@ -92,7 +92,7 @@ namespace ElteZo
                     if (SdlDefault.AppConfig.LITE2WEB.LoadRooms(SdlDefault.AppConfig.ActiveVenueID, SdlDefault.AppConfig.ChannelID, ref lb))
                     {
                         ms = new MemoryStream(lb);
-                        BinaryFormatter bf = new BinaryFormatter();
+                        BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                         mRooms = (SdlRoom[])bf.Deserialize(ms);
 
@@ -116,7 +116,7 @@ namespace ElteZo
                     if (SdlDefault.AppConfig.LITE2WEB.LoadRoomTypes(SdlDefault.AppConfig.ActiveVenueID, SdlDefault.AppConfig.ChannelID, ref lb))
                     {
                         ms = new MemoryStream(lb);
-                        BinaryFormatter bf = new BinaryFormatter();
+                        BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                         mRoomTypes = (SdlRoomType[])bf.Deserialize(ms);
 
@@ -140,7 +140,7 @@ namespace ElteZo
                     if (SdlDefault.AppConfig.LITE2WEB.LoadProducts(SdlDefault.AppConfig.ChannelID, SdlDefault.AppConfig.ActiveChannel.IsLiteChannel ? SdlDefault.AppConfig.ActiveVenueID : -1, ref lb))
                     {
                         ms = new MemoryStream(lb);
-                        BinaryFormatter bf = new BinaryFormatter();
+                        BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                         mProducts = (SdlProduct[])bf.Deserialize(ms);
 
@@ -233,7 +233,7 @@ namespace ElteZo
                     if (SdlDefault.AppConfig.LITE2WEB.LoadProductTypes(SdlDefault.AppConfig.ChannelID, SdlDefault.AppConfig.ActiveChannel.IsLiteChannel ? SdlDefault.AppConfig.ActiveVenueID : -1, ref lb))
                     {
                         ms = new MemoryStream(lb);
-                        BinaryFormatter bf = new BinaryFormatter();
+                        BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                         mProductTypes = (SdlProductType[])bf.Deserialize(ms);
 
@@ -279,7 +279,7 @@ namespace ElteZo
                     if (SdlDefault.AppConfig.LITE2WEB.LoadReferrals(SdlDefault.AppConfig.ChannelID, SdlDefault.AppConfig.ActiveChannel.IsLiteChannel ? SdlDefault.AppConfig.ActiveVenueID : -1, ref lb))
                     {
                         ms = new MemoryStream(lb);
-                        BinaryFormatter bf = new BinaryFormatter();
+                        BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                         mReferrals = (SdlReferral[])bf.Deserialize(ms);
 
@@ -303,7 +303,7 @@ namespace ElteZo
                     if (SdlDefault.AppConfig.LITE2WEB.GetContactText1(SdlDefault.AppConfig.ChannelID, SdlDefault.AppConfig.ActiveChannel.IsLiteChannel ? SdlDefault.AppConfig.ActiveVenueID : -1, ref lb))
                     {
                         ms = new MemoryStream(lb);
-                        BinaryFormatter bf = new BinaryFormatter();
+                        BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                         mContactText1 = (SdContactText1[])bf.Deserialize(ms);
 
@@ -327,7 +327,7 @@ namespace ElteZo
                     if (SdlDefault.AppConfig.LITE2WEB.GetContactText2(SdlDefault.AppConfig.ChannelID, SdlDefault.AppConfig.ActiveChannel.IsLiteChannel ? SdlDefault.AppConfig.ActiveVenueID : -1, ref lb))
                     {
                         ms = new MemoryStream(lb);
-                        BinaryFormatter bf = new BinaryFormatter();
+                        BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                         mContactText2 = (SdContactText2[])bf.Deserialize(ms);
 
@@ -351,7 +351,7 @@ namespace ElteZo
                     if (SdlDefault.AppConfig.LITE2WEB.GetReservationTexts(SdlDefault.AppConfig.ChannelID, SdlDefault.AppConfig.ActiveChannel.IsLiteChannel ? SdlDefault.AppConfig.ActiveVenueID : -1, ref lb))
                     {
                         ms = new MemoryStream(lb);
-                        BinaryFormatter bf = new BinaryFormatter();
+                        BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                         mReservationTexts = (SdReservationText[])bf.Deserialize(ms);
 
@@ -375,7 +375,7 @@ namespace ElteZo
                     if (SdlDefault.AppConfig.LITE2WEB.DownloadRates(SdlDefault.AppConfig.ActiveVenue.VenueID, SdlDefault.AppConfig.ActiveChannel.ChannelID, ref lb))
                     {
                         ms = new MemoryStream(lb);
-                        BinaryFormatter bf = new BinaryFormatter();
+                        BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                         mRateNames = (SdhRateName[])bf.Deserialize(ms);
 
@@ -399,7 +399,7 @@ namespace ElteZo
                    if (SdlDefault.AppConfig.LITE2WEB.DownloadCountries(ref lb))
                    {
                        ms = new MemoryStream(lb);
-                       BinaryFormatter bf = new BinaryFormatter();
+                       BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                        mCountries = (SdlCountry[])bf.Deserialize(ms);
 

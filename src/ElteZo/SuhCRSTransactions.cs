@@ -191,7 +191,7 @@ namespace ElteZo
 			if (SdlDefault.AppConfig.LITE2WEB.GetCRSTransReportData(this.StartdateTimePicker.Value.Date, this.endDateTimePicker.Value.Date, this.venueItem.VenuId, SdlDefault.AppConfig.ChannelID, this.getStatusWhereString(), ref reportData))
 			{
 				System.IO.MemoryStream stream = new System.IO.MemoryStream(reportData);
-				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
 				this.tranData = (ArrayList) deserializer.Deserialize(stream);
 			}
 

@@ -111,7 +111,7 @@ namespace ElteZo
                 {
                     var readStream = new MemoryStream(dataBuffer);
 
-                    System.Runtime.Serialization.Formatters.Binary.BinaryFormatter serialFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    System.Runtime.Serialization.Formatters.Binary.BinaryFormatter serialFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                     account = (SPMS2CRS.SdlAccount)serialFormatter.Deserialize(readStream);
                 }
@@ -158,7 +158,7 @@ namespace ElteZo
             {
                 var readStream = new MemoryStream(dataBuffer);
 
-                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter serialFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter serialFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
 
                 contacts = (SPMS2CRS.SdlContact[])serialFormatter.Deserialize(readStream);
             }

@@ -459,7 +459,7 @@ namespace ElteZo
 			if (SdlDefault.AppConfig.LITE2WEB.LoadChannelAllocations(SdlDefault.AppConfig.ChannelID, ref mDataBuffer))
 			{
 				MemoryStream s = new MemoryStream(mDataBuffer);
-				BinaryFormatter f = new BinaryFormatter();
+				BinaryFormatter f = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 				theAllocs = (SdlAllocation[])(f.Deserialize(s));
 				s.Close();
 			}
@@ -785,7 +785,7 @@ namespace ElteZo
 			if (SdlDefault.AppConfig.LITE2WEB.LoadAllAccounts( LiteChannel, SdlDefault.AppConfig.ChannelID, SdlDefault.AppConfig.ActiveVenueID, out mDataBuffer))
 			{
 				MemoryStream s = new MemoryStream(mDataBuffer);
-				BinaryFormatter f = new BinaryFormatter();
+				BinaryFormatter f = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 				theAccounts = (SdlAccount[])(f.Deserialize(s));
 			}
 
@@ -863,7 +863,7 @@ namespace ElteZo
 			if (SdlDefault.AppConfig.LITE2WEB.LoadRooms(iVenue, SdlDefault.AppConfig.ActiveChannel.ChannelID, ref mDataBuffer))
 			{
 				MemoryStream s = new MemoryStream(mDataBuffer);
-				BinaryFormatter f = new BinaryFormatter();
+				BinaryFormatter f = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 				mRooms = (SdlRoom[])(f.Deserialize(s));
 				s.Close();
 			}

@@ -1316,7 +1316,7 @@ namespace ElteZo {
             if (AppConfig.LITE2WEB.LoadRooms(SdlDefault.AppConfig.ActiveVenueID, SdlDefault.AppConfig.ChannelID, ref data))
             {
                 MemoryStream itemStream = new MemoryStream(data);
-                BinaryFormatter binaryFormatter = new BinaryFormatter();
+                BinaryFormatter binaryFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                 mRooms = (SdlRoom[])binaryFormatter.Deserialize(itemStream);
                 itemStream.Close();
 
@@ -1366,7 +1366,7 @@ namespace ElteZo {
             if (SdlDefault.AppConfig.LITE2WEB.LoadAllCalndrReservations(getDate(true).Date, getDate(false).Date, SdlDefault.AppConfig.ActiveVenueID, ref data))
             {
                 MemoryStream itemStream = new MemoryStream(data);
-                BinaryFormatter binaryFormatter = new BinaryFormatter();
+                BinaryFormatter binaryFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                 mReservations = (SdlReservation.CalndrBooking[])binaryFormatter.Deserialize(itemStream);
                 itemStream.Close();
             }
@@ -2091,7 +2091,7 @@ namespace ElteZo {
             if (AppConfig.LITE2WEB.LoadAllocationsByDate(SdlDefault.AppConfig.ActiveVenueID, -1, getDate(true).Date, getDate(false).Date, ref data))
             {
                 MemoryStream itemStream = new MemoryStream(data);
-                BinaryFormatter binaryFormatter = new BinaryFormatter();
+                BinaryFormatter binaryFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                 wAllocations = (SdlAllocation[])binaryFormatter.Deserialize(itemStream);
                 itemStream.Close();
             }
@@ -2656,7 +2656,7 @@ namespace ElteZo {
                     if (SdlDefault.AppConfig.LITE2WEB.LoadResTrans(wTempReservation.Row_ReservationID, ref data))
                     {
                         itemStream = new MemoryStream(data);
-                        BinaryFormatter binaryFormatter = new BinaryFormatter();
+                        BinaryFormatter binaryFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                         transactions = (SdlTransaction[])binaryFormatter.Deserialize(itemStream);
                         itemStream.Close();
                     }
@@ -2823,7 +2823,7 @@ namespace ElteZo {
                             if (SdlDefault.AppConfig.LITE2WEB.LoadResTrans(wTempReservation.Row_ReservationID, ref data))
                             {
                                 itemStream = new MemoryStream(data);
-                                BinaryFormatter binaryFormatter2 = new BinaryFormatter();
+                                BinaryFormatter binaryFormatter2 = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                                 transactions = (SdlTransaction[])binaryFormatter2.Deserialize(itemStream);
                                 itemStream.Close();
                             }
@@ -2913,7 +2913,7 @@ namespace ElteZo {
             if (AppConfig.LITE2WEB.LoadReservation(pRow_ReservationID, ref bytesReservSet))
             {
                 MemoryStream itemStream = new MemoryStream(bytesReservSet);
-                BinaryFormatter binaryFormatter = new BinaryFormatter();
+                BinaryFormatter binaryFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                 wReservation = (SdlReservation)binaryFormatter.Deserialize(itemStream);
             }
 

@@ -6,7 +6,6 @@ namespace ElteZo
     using System.Collections;
     using System.ComponentModel;
     using System.IO;
-    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows.Forms;
 
@@ -183,7 +182,7 @@ namespace ElteZo
             if (AppConfig.LITE2WEB.LoadGroups(AppConfig.ActiveVenueID, pDateArrive, out byte[] buffer))
             {
                 MemoryStream serializationStream = new MemoryStream(buffer);
-                this.mGroups = (ArrayList) new BinaryFormatter { Binder = new GroupListBinder() }.Deserialize(serializationStream);
+                this.mGroups = (ArrayList) new BinaryFormatter { Binder = new ResponseDataBinder() }.Deserialize(serializationStream);
                 serializationStream.Close();
                 this.GroupListView.BeginUpdate();
                 this.GroupListView.Items.Clear();
@@ -203,20 +202,6 @@ namespace ElteZo
             }
             this.Cursor = Cursors.Default;
             this.splash.kill();
-        }
-
-        private sealed class GroupListBinder : SerializationBinder
-        {
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                Type type = Type.GetType(typeName + ", " + assemblyName);
-                Type inner = (type == null) ? null : (Nullable.GetUnderlyingType(type) ?? type);
-                if ((inner != null) && ((inner == typeof(ArrayList)) || inner.IsPrimitive || inner.IsEnum || (inner == typeof(string)) || (inner == typeof(DateTime)) || (inner == typeof(decimal)) || (inner == typeof(TimeSpan)) || (inner == typeof(Guid)) || (inner.Assembly == typeof(SdlReservation.groupInfo).Assembly)))
-                {
-                    return type;
-                }
-                throw new SerializationException("Unexpected type in group list: " + typeName);
-            }
         }
     }
 }

@@ -90,7 +90,7 @@ namespace ElteZo {
 
                 if (AppConfig.LITE2WEB.DownloadVenueMonthRates(AppConfig.ActiveVenue.VenueID, AppConfig.ActiveChannel.ChannelID, this.mSaveMonth, this.mSaveYear, rateNameID, out buffer)) {
                     MemoryStream ms = new MemoryStream(buffer);
-                    BinaryFormatter bf = new BinaryFormatter();
+                    BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                     mMonthRates = (SdhRate)bf.Deserialize(ms);
                     ms.Close();
                     isNewRate = false;
@@ -816,7 +816,7 @@ namespace ElteZo {
             if (!isNewRate) {
                 if (AppConfig.LITE2WEB.DownloadVenueMonthRates(AppConfig.ActiveVenue.VenueID, AppConfig.ActiveChannel.ChannelID, this.MonthCombo.SelectedIndex + 1, Convert.ToInt32(this.YearCombo.Text), this.mRateName.RateNameID, out buffer)) {
                     MemoryStream ms = new MemoryStream(buffer);
-                    BinaryFormatter bf = new BinaryFormatter();
+                    BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                     mMonthRates = (SdhRate)bf.Deserialize(ms);
                     ms.Close();
                 }
@@ -1336,7 +1336,7 @@ namespace ElteZo {
 
                 if (AppConfig.LITE2WEB.DownloadVenueMonthRates(AppConfig.ActiveVenue.VenueID, AppConfig.ActiveChannel.ChannelID, MonthYear.SelectedDate.mMonth, MonthYear.SelectedDate.mYear, this.mRateName.RateNameID, out buffer)) {
                     MemoryStream ms = new MemoryStream(buffer);
-                    BinaryFormatter bf = new BinaryFormatter();
+                    BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                     mMonthRates = (SdhRate)bf.Deserialize(ms);
                     ms.Close();
 

@@ -43,7 +43,7 @@ namespace ElteZo
 
 			SdlDefault.AppConfig.LITE2WEB.LoadReservation(pRow_ResID, ref dataBuffer);
 			MemoryStream stream = new MemoryStream(dataBuffer);
-			BinaryFormatter formatter = new BinaryFormatter();
+			BinaryFormatter formatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 			mRes = (SdlReservation)formatter.Deserialize(stream);
 
 			dateTimePickerArrivalDate.Value = mRes.DateArrival;
@@ -116,7 +116,7 @@ namespace ElteZo
 				ref dataBuffer
 				);
 			MemoryStream stream = new MemoryStream(dataBuffer);
-			BinaryFormatter formatter = new BinaryFormatter();
+			BinaryFormatter formatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 			ArrayList arAvailableProd = (ArrayList)formatter.Deserialize(stream);
 
 			listViewAvailableRooms.BeginUpdate();
@@ -285,7 +285,7 @@ namespace ElteZo
 							mRes.DateArrival.Month, mRes.DateArrival.Year, ref dataBuffer))
 						{
 							stream = new MemoryStream(dataBuffer);
-							formatter = new BinaryFormatter();
+							formatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 							mRate = (SdhRate)formatter.Deserialize(stream);
 							stream.Close();
 						}
@@ -297,7 +297,7 @@ namespace ElteZo
 							mRes.DateArrival.Month, mRes.DateArrival.Year, mRes.RateNameID, out dataBuffer))
 						{
 							stream = new MemoryStream(dataBuffer);
-							formatter = new BinaryFormatter();
+							formatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
 							mRate = (SdhRate)formatter.Deserialize(stream);
 							stream.Close();
 						}

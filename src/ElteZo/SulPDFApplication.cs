@@ -61,7 +61,7 @@ namespace ElteZo
                 if (AppConfig.LITE2WEB.LoadInvoice(pInvoiceID, AppConfig.ActiveVenueID, ref mDataBuffer))
                 {
                     ms = new MemoryStream(mDataBuffer);
-                    formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
                     mInvoice = (SdlInvoice)formatter.Deserialize(ms);
                     ms.Close();
                 }
@@ -90,7 +90,7 @@ namespace ElteZo
                         if (mDataBuffer != null)
                         {
                             MemoryStream ms = new MemoryStream(mDataBuffer);
-                            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
                             mResers = (SdlReservation[])formatter.Deserialize(ms);
                             ms.Close();
                         }
@@ -241,7 +241,7 @@ namespace ElteZo
                     if (AppConfig.LITE2WEB.LoadAccount(accID, out mDataBuffer))
                     {
                         ms = new MemoryStream(mDataBuffer);
-                        System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
                         account = (SdlAccount)formatter.Deserialize(ms);
                         ms.Close();
                     }
@@ -253,7 +253,7 @@ namespace ElteZo
                         if (AppConfig.LITE2WEB.LoadContact(contID, ref mDataBuffer))
                         {
                             ms = new MemoryStream(mDataBuffer);
-                            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
                             contact = (SdlContact)formatter.Deserialize(ms);
                             ms.Close();
                         }

@@ -191,7 +191,7 @@ namespace ElteZo
             if (AppConfig.LITE2WEB.LoadQuote(pWaitlistID, ref dataBuffer))
             {
                 mem = new MemoryStream(dataBuffer);
-                binFormatter = new BinaryFormatter();
+                binFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                 mQuote = (SdhWaitlist)binFormatter.Deserialize(mem);
                 mem.Close();
             }
@@ -207,7 +207,7 @@ namespace ElteZo
             if (AppConfig.LITE2WEB.LoadContact(mQuote.ContactID, ref dataBuffer))
             {
                 mem = new MemoryStream(dataBuffer);
-                binFormatter = new BinaryFormatter();
+                binFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                 mContact = (SdlContact)binFormatter.Deserialize(mem);
                 mem.Close();
             }
@@ -1116,7 +1116,7 @@ namespace ElteZo
             if (AppConfig.LITE2WEB.GetAvailableRooms(AppConfig.ActiveVenueID, mQuote.DateArrival,mQuote.DateDeparture , ref dataBuffer))
             {
                 mem = new MemoryStream(dataBuffer);
-                binFormatter = new BinaryFormatter();
+                binFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                 lList = (ArrayList)binFormatter.Deserialize(mem);
                 if (lList != null)
                     foreach (SPMS2CRS.SdlVenues.availProd lAvailProd in lList)
@@ -1648,7 +1648,7 @@ namespace ElteZo
                 if (AppConfig.LITE2WEB.LoadContact(lForm.Contact.Row_ContactID, ref dataBuffer))
                 {
                     mem = new MemoryStream(dataBuffer);
-                    binFormatter = new BinaryFormatter();
+                    binFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                     mContact = (SdlContact)binFormatter.Deserialize(mem);
                     mem.Close();
                 }
@@ -1668,7 +1668,7 @@ namespace ElteZo
                     if (AppConfig.LITE2WEB.LoadContact(lForm.Contact.Row_ContactID, ref dataBuffer))
                     {
                         mem = new MemoryStream(dataBuffer);
-                        binFormatter = new BinaryFormatter();
+                        binFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                         mContact = (SdlContact)binFormatter.Deserialize(mem);
                         mem.Close();
                     }
@@ -1998,7 +1998,7 @@ namespace ElteZo
                     if (AppConfig.LITE2WEB.LoadContact(lForm.Contact.Row_ContactID, ref dataBuffer))
                     {
                         mem = new MemoryStream(dataBuffer);
-                        binFormatter = new BinaryFormatter();
+                        binFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                         mContact = (SdlContact)binFormatter.Deserialize(mem);
                         mem.Close();
                     }
@@ -2272,7 +2272,7 @@ namespace ElteZo
             if (AppConfig.LITE2WEB.LoadContact(-1, ref dataBuffer))
             {
                 mem = new MemoryStream(dataBuffer);
-                binFormatter = new BinaryFormatter();
+                binFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                 lContact = (SdlContact)binFormatter.Deserialize(mem);
                 mem.Close();
             }
@@ -2297,7 +2297,7 @@ namespace ElteZo
                 if (AppConfig.LITE2WEB.LoadAccount(pAccountID, out dataBuffer))
                 {
                     mem = new MemoryStream(dataBuffer);
-                    binFormatter = new BinaryFormatter();
+                    binFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                     lAccount = (SdlAccount)binFormatter.Deserialize(mem);
                     mem.Close();
                 }
@@ -2308,7 +2308,7 @@ namespace ElteZo
                     if (AppConfig.LITE2WEB.LoadAllAccountContacts(lAccount.Row_AccountID, ref dataBuffer))
                     {
                         MemoryStream lmem = new MemoryStream(dataBuffer);
-                        BinaryFormatter lbinFormatter = new BinaryFormatter();
+                        BinaryFormatter lbinFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                         contactArray = (SdlContact[])lbinFormatter.Deserialize(lmem);
                         lmem.Close();
                     }
@@ -2318,7 +2318,7 @@ namespace ElteZo
                         if (AppConfig.LITE2WEB.LoadContact(contactArray[0].ContactID, ref dataBuffer))
                         {
                             MemoryStream lmem = new MemoryStream(dataBuffer);
-                            BinaryFormatter lbinFormatter = new BinaryFormatter();
+                            BinaryFormatter lbinFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                             lContact = (SdlContact)lbinFormatter.Deserialize(lmem);
                             lmem.Close();
                         }
@@ -2337,7 +2337,7 @@ namespace ElteZo
                     if (AppConfig.LITE2WEB.LoadContact(pSelectedBookedByContactID, ref dataBuffer))
                     {
                         MemoryStream lmem = new MemoryStream(dataBuffer);
-                        BinaryFormatter lbinFormatter = new BinaryFormatter();
+                        BinaryFormatter lbinFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                         lContact = (SdlContact)lbinFormatter.Deserialize(lmem);
                         lmem.Close();
                     }
@@ -2446,7 +2446,7 @@ namespace ElteZo
                 if (AppConfig.LITE2WEB.GetAccountRateNamesForReser(BookByTextBox.Text, AppConfig.ActiveChannel.ChannelID, AppConfig.ActiveVenueID, AppConfig.ActiveChannel.IsLiteChannel, ref dataBuffer))
                 {
                     lmem = new MemoryStream(dataBuffer);
-                    lbinFormatter = new BinaryFormatter();
+                    lbinFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                     mCompanyRates = (List<SPMS2CRS.SdlAccount.AccountRateNames>)lbinFormatter.Deserialize(lmem);
                     lmem.Close();
                     List<SPMS2CRS.SdlAccount.AccountRateNames> authorisedRates = new List<SPMS2CRS.SdlAccount.AccountRateNames>();
@@ -2755,7 +2755,7 @@ namespace ElteZo
             if (AppConfig.LITE2WEB.loadAllvenueUsers(AppConfig.ActiveVenueID, ref dataBuffer))
             {
                 mem = new MemoryStream(dataBuffer);
-                binFormatter = new BinaryFormatter();
+                binFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                 SdlUser[] users = (SdlUser[])binFormatter.Deserialize(mem);
                 mem.Close();
 
@@ -2780,7 +2780,7 @@ namespace ElteZo
             if (AppConfig.LITE2WEB.GetQuoteTransactions(ref dataBuffer, pWaitlistID))
             {
                 mem = new MemoryStream(dataBuffer);
-                binFormatter = new BinaryFormatter();
+                binFormatter = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                 lTrans = (List<SdlWailtlistTransaction>)binFormatter.Deserialize(mem);
                 mem.Close();
             }

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using System.IO;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using SPMS2CRS;
 using SdlDefault;
@@ -73,31 +72,6 @@ namespace ElteZo
             public override string ToString()
             {
                 return IntTourOpName;
-            }
-        }
-
-        private sealed class ResponseDataBinder : SerializationBinder
-        {
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                Type type = Type.GetType(typeName + ", " + assemblyName);
-                if (type == null || !IsAllowedType(type))
-                    throw new SerializationException("Unexpected type in response data: " + typeName);
-                return type;
-            }
-
-            private static bool IsAllowedType(Type t)
-            {
-                while (t.IsArray)
-                    t = t.GetElementType();
-                if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(Nullable<>))
-                    return IsAllowedType(t.GetGenericArguments()[0]);
-                return t.Assembly == typeof(SdlAccount).Assembly
-                    || t.Assembly == typeof(SdlReservation.reportInfo).Assembly
-                    || t.IsPrimitive || t.IsEnum
-                    || t == typeof(string) || t == typeof(decimal)
-                    || t == typeof(DateTime) || t == typeof(TimeSpan)
-                    || t == typeof(Guid) || t == typeof(ArrayList);
             }
         }
 

@@ -82,7 +82,7 @@ namespace ElteZo
                 if (lGrpData != null)
                 {
                     MemoryStream ms = new MemoryStream(lGrpData);
-                    BinaryFormatter bf = new BinaryFormatter();
+                    BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                     this.mReses = (SdlReservation[])bf.Deserialize(ms);
                 }
             }
@@ -106,7 +106,7 @@ namespace ElteZo
                    AppConfig.LITE2WEB.LoadResTrans(this.mRes.Row_ReservationID, ref lData)) && lData != null)
                 {
                     MemoryStream ms = new MemoryStream(lData);
-                    BinaryFormatter bf = new BinaryFormatter();
+                    BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                     this.mTrans = (SdlTransaction[])bf.Deserialize(ms);
                     ms.Close();
                 }
@@ -448,14 +448,14 @@ namespace ElteZo
             if (lBookBy > 0 && AppConfig.LITE2WEB.LoadAccount(lBookBy, out lData))
             {
                 MemoryStream ms = new MemoryStream(lData);
-                BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                 this.mBookBy = (SdlAccount)bf.Deserialize(ms);
 
                 int l = AppConfig.LITE2WEB.GetAccountContactRowContactID(lBookBy, this.mRes.BookedByContactPerson);
                 if (l > 0 && AppConfig.LITE2WEB.LoadContact(l, ref lData))
                 {
                     ms = new MemoryStream(lData);
-                    bf = new BinaryFormatter();
+                    bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                     this.mBookByContact = (SdlContact)bf.Deserialize(ms);
                 }
             }
@@ -463,7 +463,7 @@ namespace ElteZo
             if (lPay > 0 && AppConfig.LITE2WEB.LoadAccount(lPay, out lData))
             {
                 MemoryStream ms = new MemoryStream(lData);
-                BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter() { Binder = new ResponseDataBinder() };
                 this.mPayBy = (SdlAccount)bf.Deserialize(ms);
             }
 

@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace SdlDefault
@@ -19,12 +22,38 @@ namespace SdlDefault
         public static object Deserialize(Type pType, byte[] pData)
         {
             using (MemoryStream ms = new MemoryStream(pData))
-                return new BinaryFormatter().Deserialize(ms);
+                return new BinaryFormatter { Binder = new ResponseDataBinder() }.Deserialize(ms);
         }
 
         public static T Deserialize<T>(byte[] pData)
         {
             return (T)Deserialize(typeof(T), pData);
+        }
+    }
+
+    /// <summary>Lets the formatter build only the data types that the service sends: the program's own,
+    /// plain values, ArrayList and List of those.</summary>
+    public sealed class ResponseDataBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !IsAllowedType(type))
+                throw new SerializationException("Unexpected type in response data: " + typeName);
+            return type;
+        }
+
+        private static bool IsAllowedType(Type t)
+        {
+            while (t.IsArray)
+                t = t.GetElementType();
+            if (t.IsGenericType && (t.GetGenericTypeDefinition() == typeof(Nullable<>) || t.GetGenericTypeDefinition() == typeof(List<>)))
+                return IsAllowedType(t.GetGenericArguments()[0]);
+            return t.Assembly == typeof(ResponseDataBinder).Assembly
+                || t.IsPrimitive || t.IsEnum
+                || t == typeof(string) || t == typeof(decimal)
+                || t == typeof(DateTime) || t == typeof(TimeSpan)
+                || t == typeof(Guid) || t == typeof(ArrayList);
         }
     }
 

@@ -170,7 +170,7 @@ namespace ElteZo
             if ( dataBuffer != null )
             {
                 MemoryStream memoryStream = new System.IO.MemoryStream( dataBuffer );
-                BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
                 mGroupResers = (SdlReservation[]) binaryFormatter.Deserialize( memoryStream );
                 memoryStream.Close();
 
@@ -912,7 +912,7 @@ namespace ElteZo
                        )
                     {
                         MemoryStream memoryStream = new System.IO.MemoryStream( dataBuffer );
-                        BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
                         monthRates = (SdhRate) binaryFormatter.Deserialize( memoryStream );
                         memoryStream.Close();
                     }
@@ -1665,7 +1665,7 @@ namespace ElteZo
                 if ( SD.LITE2WEB.LoadGroupResTrans( pRes.CRS_GroupID, ref dataBuffer ) )
                 {
                     memoryStream = new System.IO.MemoryStream( dataBuffer );
-                    BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
                     transactions = (SdlTransaction[]) binaryFormatter.Deserialize( memoryStream );
                     memoryStream.Close();
                 }
@@ -1675,7 +1675,7 @@ namespace ElteZo
                 if ( SD.LITE2WEB.LoadResTrans(pRes.Row_ReservationID, ref dataBuffer) )
                 {
                     memoryStream = new System.IO.MemoryStream( dataBuffer );
-                    BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
                     transactions = (SdlTransaction[]) binaryFormatter.Deserialize( memoryStream );
                     memoryStream.Close();
                 }
@@ -1985,7 +1985,7 @@ namespace ElteZo
                    )
                 {
                     memoryStream = new System.IO.MemoryStream( dataBuffer );
-                    binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResponseDataBinder() };
                     mCompanyRates = (List<SPMS2CRS.SdlAccount.AccountRateNames>) binaryFormatter.Deserialize( memoryStream );
                     memoryStream.Close();
                 }

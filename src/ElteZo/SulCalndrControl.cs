@@ -2385,7 +2385,7 @@ namespace ElteZo {
             {
                 SulWaitDiag wWaitDiag = new SulWaitDiag("Downloading TeamViewer\n\nPlease wait...", "");
                 WebClient wc = new WebClient();
-                wc.DownloadFile("http://www.lordalia.example/download/TeamViewerQS.exe", wLocalPath);
+                wc.DownloadFile("https://www.lordalia.example/download/TeamViewerQS.exe", wLocalPath);
                 wWaitDiag.kill();
             }
             if (File.Exists(wLocalPath))
